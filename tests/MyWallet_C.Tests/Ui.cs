@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MyWallet_C.Tests
+{
+    /// <summary>
+    /// Drives the program as a user would: starts Form1 as Program.Main does, pumps the message
+    /// loop until a screen shows, presses menus, and answers message boxes.
+    /// </summary>
+    internal static class Ui
+    {
+        public static string Home
+        {
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.Personal); }
+        }
+
+        public static string DataFolder
+        {
+            get { return Path.Combine(Home, "TalvaNor"); }
+        }
+
+        public const string RegistryKey = "HKEY_LOCAL_MACHINE\\Software\\TalvaNor";
+
+        /// <summary>
+        /// Closes what the previous test left, forgets the remembered wallet and removes the
+        /// wallet files, so each test starts like a first start.
+        /// </summary>
+        public static void Reset()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            try { Registry.LocalMachine.DeleteSubKeyTree("Software\\TalvaNor"); } catch (Exception) { }
+            foreach (string file in Directory.GetFiles(Home, "*.cwl", SearchOption.AllDirectories))
+                File.Delete(file);
+        }
+
+        public static Form1 Start()
+        {
+            Form1 main = new Form1();
+            main.Show();
+            Pump(() => Shown(main.F2) || Shown(main.F3) || Shown(main.F12));
+            return main;
+        }
+
+        public static bool Shown(Form f)
+        {
+            return f != null && f.Visible;
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds, failing after five seconds.
+        /// </summary>
+        public static void Pump(Func<bool> until)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!until())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for the screen");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        public static void Press(Form f, params int[] path)
+        {
+            Menu.MenuItemCollection items = f.Menu.MenuItems;
+            for (int i = 0; i < path.Length - 1; i++) items = items[path[i]].MenuItems;
+            items[path[path.Length - 1]].PerformClick();
+            Application.DoEvents();
+        }
+
+        public static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+    }
+}
