@@ -284,7 +284,9 @@ namespace MyWallet_C {
 			Registry.SetValue(RegistryPath, "DataFile", FileW);
         } catch (Exception) { }
         TempWriteFile.Close();
-		Application.Exit();
+		// Ends the message loop without raising the forms' Closing events, which would call
+		// back into this method and cancel the exit.
+		Application.ExitThread();
 	}
 
 	private void InitKeyArrays() {

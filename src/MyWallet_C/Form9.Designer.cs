@@ -848,7 +848,7 @@ public class Form9 : Form
             }
             if ((tempStr != "") && (System.IO.File.Exists(tempStr)))
             {
-                TempPic = new Bitmap(tempStr);
+                TempPic = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(tempStr)));
                 PictureFound = true;
             }
             else

@@ -109,6 +109,18 @@ namespace MyWallet_C
 		}
 
 		/// <summary>
+		/// The base layout divides by ItemHeight and sizes the off-screen bitmap from the client
+		/// area, so it is skipped until Form3 sets the row height. Under Mono the base constructor's
+		/// CreateGraphics already resizes the control to 1x1, where the bitmap would have a negative
+		/// width.
+		/// </summary>
+		protected override void OnResize(EventArgs e)
+		{
+			if(ItemHeight<=0) return;
+			base.OnResize(e);
+		}
+
+		/// <summary>
 		/// Only the frame is drawn here; OnPaint covers the interior.
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)

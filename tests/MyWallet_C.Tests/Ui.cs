@@ -36,7 +36,11 @@ namespace MyWallet_C.Tests
         public static void Reset()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                // The lock file that Form1 holds open would refuse the next start.
+                if (f is Form1 && ((Form1)f).TempWriteFile != null) ((Form1)f).TempWriteFile.Close();
                 f.Dispose();
+            }
             try { Registry.LocalMachine.DeleteSubKeyTree("Software\\TalvaNor"); } catch (Exception) { }
             foreach (string file in Directory.GetFiles(Home, "*.cwl", SearchOption.AllDirectories))
                 File.Delete(file);
