@@ -82,6 +82,63 @@ namespace MyWallet_C.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// What a dialog showed: its caption and, for a message box, its text.
+        /// </summary>
+        public class Dialog
+        {
+            public bool Seen;
+            public string Caption;
+            public string Text;
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog (a message box or a file dialog) with the result, or with
+        /// the given action, once it shows.
+        /// </summary>
+        public static Dialog Answer(DialogResult result, Action<Form> act = null)
+        {
+            Dialog d = new Dialog();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                Form m = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (m == null) return;
+                t.Stop();
+                t.Dispose();
+                d.Seen = true;
+                d.Caption = m.Text;
+                FieldInfo text = m.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (text != null) d.Text = (string)text.GetValue(m);
+                if (act != null) act(m); else m.DialogResult = result;
+            };
+            t.Start();
+            return d;
+        }
+
+        /// <summary>
+        /// Answers the next save dialog by typing the path as the file name and pressing Save.
+        /// </summary>
+        public static Dialog SaveAs(string path)
+        {
+            return Answer(DialogResult.OK, delegate (Form m)
+            {
+                Control[] all = Controls(m).ToArray();
+                all.OfType<ComboBox>().First(c => c.Text == "").Text = path;
+                all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+        }
+
+        public static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in Controls(x)) yield return y;
+            }
+        }
+
         public static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
