@@ -401,7 +401,10 @@ namespace MyWallet_C
 		}
         protected override void OnResize(System.EventArgs e)
 		{
-			MakeResize(false);
+			// Under Mono the constructor's CreateGraphics makes the window at 1x1 and raises a
+			// resize, where the off-screen bitmap would have no size.
+			if (ClientSize.Width > SCROLL_WIDTH + 1 && ClientSize.Height > 2)
+				MakeResize(false);
 		}
         /// <summary>
         /// In type 8 every item is rewrapped into ItemsStrings and ItemsHeights; the name column
@@ -509,7 +512,9 @@ namespace MyWallet_C
                 else k = -1;
             }
             j = w;
-            vs.Maximum = (int)(System.Math.Ceiling((double)(Items.Count / OneItemElements))) - 1;
+            // An empty list keeps Maximum at 0: -1 would drag Minimum and Value below 0 with it,
+            // and the first row shown would then be item -1.
+            vs.Maximum = System.Math.Max(0, (int)(System.Math.Ceiling((double)(Items.Count / OneItemElements))) - 1);
             k = ItemsHeights.Count;
             System.Drawing.Size size2 = this.ClientSize;
             // Page size counts trailing items whose summed heights fit in whole rows; with rows=10

@@ -46,12 +46,52 @@ namespace MyWallet_C.Tests
                 File.Delete(file);
         }
 
+        /// <summary>
+        /// Exceptions that escaped an event handler into the message loop, where the program
+        /// would show an error box; Pump fails the test with the first of them.
+        /// </summary>
+        public static readonly System.Collections.Generic.List<Exception> LoopErrors = new System.Collections.Generic.List<Exception>();
+
+        static Ui()
+        {
+            Application.ThreadException += (s, e) => LoopErrors.Add(e.Exception);
+        }
+
         public static Form1 Start()
         {
+            LoopErrors.Clear();
             Form1 main = new Form1();
             main.Show();
             Pump(() => Shown(main.F2) || Shown(main.F3) || Shown(main.F12));
             return main;
+        }
+
+        /// <summary>
+        /// Makes a wallet with "New" in the chooser and opens it from the list, as a user does;
+        /// returns with the tree shown.
+        /// </summary>
+        public static Form1 OpenNewWallet(string name)
+        {
+            Form1 main = Start();
+            SaveAs(Path.Combine(Home, name + ".cwl"));
+            Press(main.F2, 0);
+            Activate(main, name);
+            Pump(() => Shown(main.F3));
+            return main;
+        }
+
+        /// <summary>
+        /// Activates the named wallet in the chooser's list, as a double-click does.
+        /// </summary>
+        public static void Activate(Form1 main, string name)
+        {
+            ListView list = (ListView)((Control)Field(main.F2, "documentList1")).Controls[0];
+            Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.Text == name));
+            ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == name);
+            item.Selected = true;
+            item.Focused = true;
+            typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Application.DoEvents();
         }
 
         public static bool Shown(Form f)
@@ -67,11 +107,13 @@ namespace MyWallet_C.Tests
             DateTime end = DateTime.Now.AddSeconds(5);
             while (!until())
             {
+                if (LoopErrors.Count > 0) throw new Exception("error in the message loop", LoopErrors[0]);
                 Assert.True(DateTime.Now < end, "timed out waiting for the screen");
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
             Application.DoEvents();
+            if (LoopErrors.Count > 0) throw new Exception("error in the message loop", LoopErrors[0]);
         }
 
         public static void Press(Form f, params int[] path)
