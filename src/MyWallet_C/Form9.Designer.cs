@@ -677,7 +677,7 @@ public class Form9 : Form
                 }
                 else if (RememberPassCheck.Checked)
                 {
-                    if (DB_Card.i_ShowHidden == 0)
+                    if ((DB_Card.i_ShowHidden == 0) || (DB_Card.i_ShowHidden == 2))
                     {
                         DB_Card.i_ShowHidden = 2;
                     }
