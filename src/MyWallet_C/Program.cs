@@ -11,8 +11,29 @@ namespace MyWallet_C
         [MTAThread]
         static void Main()
         {
+            Application.AddMessageFilter(new HelpKeyFilter());
             // Runs the message loop until Form1 closes.
             Application.Run(new Form1());
+        }
+    }
+
+    /// <summary>
+    /// The device turns F1 into a help request that reaches the HelpRequested of the form with the
+    /// focus; Mono does not, so this filter does it.
+    /// </summary>
+    internal class HelpKeyFilter : IMessageFilter
+    {
+        private const int WM_KEYDOWN = 0x0100;
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != WM_KEYDOWN || (Keys)(int)m.WParam != Keys.F1 || Control.FromHandle(m.HWnd) == null)
+                return false;
+            Form Target = Control.FromHandle(m.HWnd).FindForm();
+            if (Target == null)
+                return false;
+            typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Target, new object[] { new HelpEventArgs(Control.MousePosition) });
+            return true;
         }
     }
 }
