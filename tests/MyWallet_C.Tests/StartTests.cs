@@ -33,8 +33,9 @@ namespace MyWallet_C.Tests
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             try
             {
-                typeof(Control).GetMethod("OnHelpRequested", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(main.F2, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) });
+                // The key goes through the F1 filter that Program.Main registers.
+                Message f1 = Message.Create(Ui.Controls(main.F2).OfType<ListView>().First().Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
+                Assert.True(new HelpKeyFilter().PreFilterMessage(ref f1));
                 Ui.Pump(() => File.Exists(asked));
             }
             finally { Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null); }
