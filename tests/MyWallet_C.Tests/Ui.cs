@@ -63,6 +63,7 @@ namespace MyWallet_C.Tests
             Form1 main = new Form1();
             main.Show();
             Pump(() => Shown(main.F2) || Shown(main.F3) || Shown(main.F12));
+            Wait(Shown(main.F2) ? (Form)main.F2 : Shown(main.F3) ? (Form)main.F3 : main.F12);
             return main;
         }
 
@@ -76,7 +77,7 @@ namespace MyWallet_C.Tests
             SaveAs(Path.Combine(Home, name + ".cwl"));
             Press(main.F2, 0);
             Activate(main, name);
-            Pump(() => Shown(main.F3));
+            Wait(main.F3);
             return main;
         }
 
@@ -92,6 +93,16 @@ namespace MyWallet_C.Tests
             item.Focused = true;
             typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Waits until the form is shown and is the window system's active window, so that its
+        /// Activated has run before the test goes on. Mono's Form.ActiveForm is often null here.
+        /// </summary>
+        public static void Wait(Form f)
+        {
+            MethodInfo active = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetActive", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            Pump(() => Shown(f) && (IntPtr)active.Invoke(null, null) == f.Handle);
         }
 
         public static bool Shown(Form f)
