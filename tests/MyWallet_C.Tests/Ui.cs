@@ -35,6 +35,9 @@ namespace MyWallet_C.Tests
         /// </summary>
         public static void Reset()
         {
+            // An answer that a failed test left waiting must not answer the next test's dialogs.
+            foreach (System.Windows.Forms.Timer t in Answers) t.Dispose();
+            Answers.Clear();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 // The lock file that Form1 holds open would refuse the next start.
@@ -149,10 +152,13 @@ namespace MyWallet_C.Tests
         /// Answers the next modal dialog (a message box or a file dialog) with the result, or with
         /// the given action, once it shows.
         /// </summary>
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> Answers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
+
         public static Dialog Answer(DialogResult result, Action<Form> act = null)
         {
             Dialog d = new Dialog();
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            Answers.Add(t);
             t.Interval = 50;
             t.Tick += delegate
             {
