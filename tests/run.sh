@@ -10,7 +10,7 @@ out=tests/MyWallet_C.Tests/bin/Debug/net48
 tmp=$(mktemp -d)
 mkdir -p "$tmp/home"
 log="$tmp/xunit.log"
-HOME="$tmp/home" MONO_REGISTRY_PATH="$tmp/registry" MONO_IOMAP=all \
+HOME="$tmp/home" MONO_REGISTRY_PATH="$tmp/registry" MONO_IOMAP=all timeout 1200 \
   xvfb-run -a -s "-screen 0 240x320x24" sh -c \
   'matchbox-window-manager >/dev/null 2>&1 & sleep 1; t=$1; shift; mono "$0/xunit.console.exe" "$0/MyWallet_C.Tests.dll" -noappdomain -xml "$t/results.xml" "$@"' \
   "$out" "$tmp" "$@" 2>&1 | tee "$log"
