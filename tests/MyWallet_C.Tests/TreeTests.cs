@@ -19,22 +19,22 @@ namespace MyWallet_C.Tests
             Form1 main = Ui.OpenNewWallet("add");
             Select(main, "add");
             Ui.Press(main.F3, 1, 1);
-            Up(main.F4, () => ((TextBox)Ui.Field(main.F4, "textBox1")).Text == "");
+            Ui.Wait(main.F4, () => ((TextBox)Ui.Field(main.F4, "textBox1")).Text == "");
             Raise(Ui.Field(main.F4, "IconButton"), "OnClick", EventArgs.Empty);
             ListView icons = (ListView)Ui.Field(main.F5, "PictureList");
-            Up(main.F5, () => icons.Items.Count > 5);
+            Ui.Wait(main.F5, () => icons.Items.Count > 5);
             int icon = Pick(icons.Items[5]);
             Ui.Press(main.F5, 0);
-            Up(main.F4, () => (string)Ui.Field(main.F4, "ChangeParam") == "");
+            Ui.Wait(main.F4, () => (string)Ui.Field(main.F4, "ChangeParam") == "");
             Raise(Ui.Field(main.F4, "TempButton"), "OnClick", EventArgs.Empty);
-            Up(main.F8, () => true);
+            Ui.Wait(main.F8, () => true);
             ListView templates = (ListView)Ui.Field(main.F8, "MyListView");
             int template = Pick(templates.Items.Cast<ListViewItem>().First(i => i.Text == "Bank Account"));
             Ui.Press(main.F8, 0);
-            Up(main.F4, () => (string)Ui.Field(main.F4, "ChangeParam") == "");
+            Ui.Wait(main.F4, () => (string)Ui.Field(main.F4, "ChangeParam") == "");
             ((TextBox)Ui.Field(main.F4, "textBox1")).Text = "Banks";
             Ui.Press(main.F4, 0);
-            Up(main.F3, () => Lines(main).Contains("Banks"));
+            Ui.Wait(main.F3, () => Lines(main).Contains("Banks"));
             DataSet1.CardGroupsRow row = Group(main, "Banks");
             Assert.Equal(Group(main, "add").ID, row.i_HiGroup);
             Assert.Equal(template, row.i_DefaultCard);
@@ -51,10 +51,10 @@ namespace MyWallet_C.Tests
             Select(main, "Old");
             Ui.Press(main.F3, 1, 8);
             TextBox name = (TextBox)Ui.Field(main.F4, "textBox1");
-            Up(main.F4, () => name.Text == "Old");
+            Ui.Wait(main.F4, () => name.Text == "Old");
             name.Text = "New";
             Ui.Press(main.F4, 0);
-            Up(main.F3, () => Lines(main).Contains("New"));
+            Ui.Wait(main.F3, () => Lines(main).Contains("New"));
             Assert.Equal(2, main.dataSet11.CardGroups.Count);
             Assert.Equal(Group(main, "edit").ID, Group(main, "New").i_HiGroup);
         }
@@ -145,13 +145,13 @@ namespace MyWallet_C.Tests
             Assert.True(check.Checked);
             check.Checked = false;
             Ui.Press(main.F15, 0);
-            Up(main.F3, () => true);
+            Ui.Wait(main.F3, () => true);
             Assert.Equal(0, main.RemOpenGroups);
             check = Settings(main);
             Assert.False(check.Checked);
             check.Checked = true;
             Ui.Press(main.F15, 1);
-            Up(main.F3, () => true);
+            Ui.Wait(main.F3, () => true);
             Assert.Equal(0, main.RemOpenGroups);
 
             Ui.Press(main.F3, 1, 13);
@@ -159,7 +159,7 @@ namespace MyWallet_C.Tests
             Assert.Equal(main.F10.Text, ((Label)Ui.Field(main.F10, "label1")).Text);
             Assert.Contains(Application.ProductVersion, ((Label)Ui.Field(main.F10, "label2")).Text);
             Ui.Press(main.F10, 0);
-            Up(main.F3, () => true);
+            Ui.Wait(main.F3, () => true);
 
             Ui.Press(main.F3, 0);
             main = Ui.Start();
@@ -201,14 +201,14 @@ namespace MyWallet_C.Tests
             int copy = main.dataSet11.Cards.Cast<DataSet1.CardsRow>().Single(c => c.ID != card).ID;
             SelectCard(main, copy);
             Ui.Press(main.F3, 1, 8);
-            Up(main.F7, () => true);
+            Ui.Wait(main.F7, () => true);
             Ui.Press(main.F7, 0);
-            Up(main.F9, () => true);
+            Ui.Wait(main.F9, () => true);
             SetField(main, "second");
             main.F9.Close();
-            Up(main.F7, () => true);
+            Ui.Wait(main.F7, () => true);
             main.F7.Close();
-            Up(main.F3, () => true);
+            Ui.Wait(main.F3, () => true);
             Assert.Equal(1, Values(main, card, "first"));
             Assert.Equal(0, Values(main, card, "second"));
             Assert.Equal(1, Values(main, copy, "second"));
@@ -227,7 +227,7 @@ namespace MyWallet_C.Tests
             Assert.Equal(Group(main, "keep").ID + ";" + Group(main, "Home").ID + ";", kept.s_Value);
             Settings(main).Checked = false;
             Ui.Press(main.F15, 0);
-            Up(main.F3, () => true);
+            Ui.Wait(main.F3, () => true);
             Reopen(main, "keep");
             Assert.Equal(new[] { "keep", "Home" }, Lines(main));
         }
@@ -294,7 +294,7 @@ namespace MyWallet_C.Tests
         {
             Select(main, parent);
             Ui.Press(main.F3, 1, 1);
-            Up(main.F4, () => ((TextBox)Ui.Field(main.F4, "textBox1")).Text == "");
+            Ui.Wait(main.F4, () => ((TextBox)Ui.Field(main.F4, "textBox1")).Text == "");
             ((TextBox)Ui.Field(main.F4, "textBox1")).Text = name;
             object old = Ui.Field(main.F3, "PicturesArr");
             Ui.Press(main.F4, 0);
@@ -309,11 +309,11 @@ namespace MyWallet_C.Tests
         {
             Select(main, category);
             Ui.Press(main.F3, 1, 0);
-            Up(main.F8, () => true);
+            Ui.Wait(main.F8, () => true);
             ListView templates = (ListView)Ui.Field(main.F8, "MyListView");
             Pick(templates.Items.Cast<ListViewItem>().First(i => i.Text == "Bank Account"));
             Ui.Press(main.F8, 0);
-            Up(main.F9, () => true);
+            Ui.Wait(main.F9, () => true);
             SetField(main, value);
             object old = Ui.Field(main.F3, "PicturesArr");
             main.F9.Close();
@@ -327,7 +327,7 @@ namespace MyWallet_C.Tests
             MyTableList fields = (MyTableList)Ui.Field(main.F9, "MyListBox");
             TextBox box = (TextBox)Ui.Field(fields, "MyTextBox");
             // The editor has loaded this card's fields when its edit box stands on one of them.
-            Up(main.F9, () => box.Tag is int && main.dataSet11.CardReq.FindByID((int)box.Tag) != null
+            Ui.Wait(main.F9, () => box.Tag is int && main.dataSet11.CardReq.FindByID((int)box.Tag) != null
                 && main.dataSet11.CardReq.FindByID((int)box.Tag).i_Card == main.F9.CardID);
             typeof(BaseTableControl).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(fields, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, fields.ItemHeight * 2 + 2, 0) });
@@ -347,7 +347,7 @@ namespace MyWallet_C.Tests
         /// <summary>Waits until the tree is shown again and has rebuilt its lines.</summary>
         private static void Redrawn(Form1 main, object old)
         {
-            Up(main.F3, () => Ui.Field(main.F3, "PicturesArr") != old);
+            Ui.Wait(main.F3, () => Ui.Field(main.F3, "PicturesArr") != old);
         }
 
         /// <summary>Opens Settings; returns its check box once it shows the stored choice.</summary>
@@ -355,20 +355,8 @@ namespace MyWallet_C.Tests
         {
             Ui.Press(main.F3, 1, 11);
             CheckBox check = (CheckBox)Ui.Field(main.F15, "RemOpenCheck");
-            Up(main.F15, () => check.Checked == (main.RemOpenGroups > 0));
+            Ui.Wait(main.F15, () => check.Checked == (main.RemOpenGroups > 0));
             return check;
-        }
-
-        /// <summary>
-        /// Waits for the form to show and, like a user's tap on it, makes sure it is the active
-        /// window (its Activated handler fills it; under Xvfb the window manager may not activate
-        /// a window shown while another hides), then waits for the condition.
-        /// </summary>
-        private static void Up(Form f, Func<bool> done)
-        {
-            Ui.Pump(() => Ui.Shown(f));
-            if (Form.ActiveForm != f) f.Activate();
-            Ui.Pump(done);
         }
     }
 }

@@ -100,12 +100,25 @@ namespace MyWallet_C.Tests
 
         /// <summary>
         /// Waits until the form is shown and is the window system's active window, so that its
-        /// Activated has run before the test goes on. Mono's Form.ActiveForm is often null here.
+        /// Activated has run, and then for the condition. Mono's Form.ActiveForm is often null
+        /// here, and the window manager may leave a form that was shown while another hid
+        /// inactive; then the form is activated as a user's tap on it would.
         /// </summary>
-        public static void Wait(Form f)
+        public static void Wait(Form f, Func<bool> done = null)
         {
             MethodInfo active = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetActive", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-            Pump(() => Shown(f) && (IntPtr)active.Invoke(null, null) == f.Handle);
+            Pump(() => Shown(f));
+            DateTime tap = DateTime.Now.AddMilliseconds(300);
+            Pump(delegate
+            {
+                if ((IntPtr)active.Invoke(null, null) == f.Handle) return done == null || done();
+                if (DateTime.Now > tap)
+                {
+                    f.Activate();
+                    tap = DateTime.Now.AddMilliseconds(500);
+                }
+                return false;
+            });
         }
 
         public static bool Shown(Form f)
