@@ -89,6 +89,8 @@ namespace MyWallet_C.Tests
         /// </summary>
         public static void Activate(Form1 main, string name)
         {
+            // A user's double-click in the list makes the chooser the active window first.
+            Wait(main.F2);
             ListView list = (ListView)((Control)Field(main.F2, "documentList1")).Controls[0];
             Pump(() => list.Items.Cast<ListViewItem>().Any(i => i.Text == name));
             ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == name);
