@@ -27,9 +27,10 @@ namespace MyWallet_C
 
         public bool PreFilterMessage(ref Message m)
         {
-            if (m.Msg != WM_KEYDOWN || (Keys)(int)m.WParam != Keys.F1 || Control.FromHandle(m.HWnd) == null)
+            if (m.Msg != WM_KEYDOWN || (Keys)(int)m.WParam != Keys.F1)
                 return false;
-            Form Target = Control.FromHandle(m.HWnd).FindForm();
+            Control Focused = Control.FromHandle(m.HWnd);
+            Form Target = Focused == null ? null : Focused.FindForm();
             if (Target == null)
                 return false;
             typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Target, new object[] { new HelpEventArgs(Control.MousePosition) });
