@@ -19,7 +19,8 @@ namespace MyWallet_C
 
     /// <summary>
     /// The device turns F1 into a help request that reaches the HelpRequested of the form with the
-    /// focus; Mono does not, so this filter does it.
+    /// focus; Mono does so only when the form itself has the focus, so this filter does it when a
+    /// control of the form has it.
     /// </summary>
     internal class HelpKeyFilter : IMessageFilter
     {
@@ -31,7 +32,7 @@ namespace MyWallet_C
                 return false;
             Control Focused = Control.FromHandle(m.HWnd);
             Form Target = Focused == null ? null : Focused.FindForm();
-            if (Target == null)
+            if (Target == null || Target == Focused)
                 return false;
             typeof(Control).GetMethod("OnHelpRequested", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Target, new object[] { new HelpEventArgs(Control.MousePosition) });
             return true;
