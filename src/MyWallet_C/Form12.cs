@@ -67,6 +67,7 @@ namespace MyWallet_C
                         MainForm.F3 = new Form3(MainForm);
                     }
                     MyInputPanel.Enabled = false;
+                    textBox1.Text = "";
                     MainForm.F3.Show();
                     this.Hide();
                 }
@@ -90,6 +91,7 @@ namespace MyWallet_C
                 MainForm.F2 = new Form2(MainForm);
             }
             MyInputPanel.Enabled = false;
+            textBox1.Text = "";
             MainForm.F2.Show();
             this.Hide();
         }

@@ -87,26 +87,39 @@ namespace MyWallet_C.Tests
             Ui.Activate(main, "safe");
             Ui.Pump(() => Form.ActiveForm == main.F12);
             Assert.False(Ui.Shown(main.F3));
+            TextBox pass = (TextBox)Ui.Field(main.F12, "textBox1");
+            pass.Text = "typed";
             Ui.Press(main.F12, 1);
             Ui.Pump(() => Ui.Shown(main.F2) && !Ui.Shown(main.F12));
             Assert.Equal("", main.WorkFileName);
+            Assert.Equal("", pass.Text);
 
             Ui.Activate(main, "safe");
             Ui.Pump(() => Form.ActiveForm == main.F12);
-            TextBox pass = (TextBox)Ui.Field(main.F12, "textBox1");
             pass.Text = "wrong";
             Ui.Dialog d = Ui.Answer(DialogResult.OK);
             Ui.Press(main.F12, 0);
             Assert.Contains("my hint", d.Text);
-            pass.Text = "";
-            d = Ui.Answer(DialogResult.OK);
-            Ui.Press(main.F12, 0);
-            Assert.True(d.Seen);
             Assert.False(Ui.Shown(main.F3));
             pass.Text = "pw";
             Ui.Press(main.F12, 0);
             Ui.Pump(() => Ui.Shown(main.F3));
             Assert.Equal("Visa", main.dataSet11.Cards[0].s_Name);
+
+            // Opened again, the box is empty and Ok is refused.
+            Assert.Equal("", pass.Text);
+            main.F3.Close();
+            Ui.Activate(main, "safe");
+            Ui.Pump(() => Ui.Shown(main.F12));
+            Assert.Equal("", pass.Text);
+            d = Ui.Answer(DialogResult.OK);
+            Ui.Press(main.F12, 0);
+            Assert.Contains("my hint", d.Text);
+            Assert.False(Ui.Shown(main.F3));
+            Ui.Wait(main.F12);
+            pass.Text = "pw";
+            Ui.Press(main.F12, 0);
+            Ui.Pump(() => Ui.Shown(main.F3));
 
             // After Lock the next start asks for the password again.
             Ui.Press(main.F3, 0);
