@@ -37,6 +37,9 @@ namespace MyWallet_C.Tests
                 Message f1 = Message.Create(Ui.Controls(main.F2).OfType<ListView>().First().Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
                 Assert.True(new HelpKeyFilter().PreFilterMessage(ref f1));
                 Ui.Pump(() => File.Exists(asked));
+                // With the form itself focused Mono raises HelpRequested already: one request, not two.
+                Message own = Message.Create(main.F2.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero);
+                Assert.False(new HelpKeyFilter().PreFilterMessage(ref own));
             }
             finally { Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null); }
             Assert.Contains("TalvaNor.htm", File.ReadAllText(asked));
