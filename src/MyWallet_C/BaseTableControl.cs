@@ -48,7 +48,8 @@ namespace MyWallet_C
         protected int OneCharWidth = 0;
         protected Font MyFont = null;
         /// <summary>
-        /// Holds at most 10 wrapped lines from one SplitString call; longer text overruns it.
+        /// The wrapped lines of the last SplitString call; it starts with 10 slots and SplitString
+        /// makes room for as many lines as the text has characters.
         /// </summary>
         private string[] StrArray = null;
         protected TextBox MyTextBox = null;
@@ -232,7 +233,7 @@ namespace MyWallet_C
 			int i;
 			int iy;
 			int j = 0;
-			i = 1;
+			i = ItemHeight;
 			// In type 8, rows have different heights, so the clicked row is found by subtracting
 			// each item's height from the click's row offset, starting at the top visible item.
 			if (ListType == 8)
@@ -277,7 +278,7 @@ namespace MyWallet_C
 			{
 				// Only existing items with a non-negative stored ID can be selected. Before the
 				// change, the old row's edit is saved through SaveCardReq.
-				if ((Items.Count > value) && ((int)Items[value] >= 0))
+				if ((value >= 0) && (Items.Count > value) && ((int)Items[value] >= 0))
 				{
 					selIndex = value;
                     SaveCardReq();
@@ -542,6 +543,7 @@ namespace MyWallet_C
 
             // The bar shows only when the item count reaches the page size; the off-screen bitmap
             // narrows by the bar width in that case.
+            if (offScreenBitmap != null) offScreenBitmap.Dispose();
             if ((i >= j) && (i != 0))
             {
                 vs.Visible = true;
@@ -590,6 +592,7 @@ namespace MyWallet_C
         private int SplitString(string InStr, int ColumnWidth)
         {
             int i;
+            if (InStr != null && InStr.Length >= StrArray.Length) StrArray = new string[InStr.Length + 1];
             for (i = 0; i < StrArray.Length; i++)
             {
                 StrArray[i] = "";

@@ -98,7 +98,7 @@ namespace MyWallet_C {
 		} catch (Exception) { i = 0; }
 		if (i > 0) 
 			try {
-				if (!System.IO.File.Exists(FolderName + "TalvaNor.cwl")) {
+				if (!System.IO.File.Exists(FolderName + "\\TalvaNor.cwl")) {
 					string d = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
 					if (System.IO.File.Exists(d + "\\TalvaNor.001")) {
 						System.IO.File.Move(d + "\\TalvaNor.001", FolderName + "\\TalvaNor.cwl");
@@ -283,7 +283,7 @@ namespace MyWallet_C {
 			if (SaveFileName) FileW = WorkFileName; else FileW = "";
 			Registry.SetValue(RegistryPath, "DataFile", FileW);
         } catch (Exception) { }
-        TempWriteFile.Close();
+        if (TempWriteFile != null) TempWriteFile.Close();
 		// Ends the message loop without raising the forms' Closing events, which would call
 		// back into this method and cancel the exit.
 		Application.ExitThread();
@@ -371,7 +371,7 @@ namespace MyWallet_C {
 			MyPicNames[a] = "Visa Card"; MyPicID[a] = 19; a++;
 			MyPicNames[a] = "Master Card"; MyPicID[a] = 20; a++;
             MyPicNames[a] = "American Express"; MyPicID[a] = 51; a++;
-			MyPicNames[a] = "Driver//s License"; MyPicID[a] = 21; a++;
+			MyPicNames[a] = "Driver's License"; MyPicID[a] = 21; a++;
 			MyPicNames[a] = "MailBox"; MyPicID[a] = 22; a++;
 			MyPicNames[a] = "Emergency"; MyPicID[a] = 23; a++;
 			MyPicNames[a] = "Health Numbers"; MyPicID[a] = 24; a++;
@@ -415,7 +415,7 @@ namespace MyWallet_C {
         else if ((17 <= tempws) & (tempws <= 32))
             tempHeight = 32;
         else
-            tempHeight = (int)(Math.Floor((double)(tempws / 32)) * 32);
+            tempHeight = (int)(Math.Ceiling((double)tempws / 32) * 32);
         OneRowHeight = tempHeight;
 		g.Dispose();
 	}

@@ -68,9 +68,9 @@ namespace MyWallet_C
         }
 
         /// <summary>
-        /// Each real activation resets the dialog from the current password: no password means
-        /// checkbox ticked and fields cleared and disabled. An activation right after a message box
-        /// only re-arms NeedUpdate and leaves typed text in place.
+        /// Each real activation clears the fields and resets the dialog from the current password:
+        /// no password means checkbox ticked and fields disabled. An activation right after a
+        /// message box only re-arms NeedUpdate and leaves typed text in place.
         /// </summary>
         private void Form11_Activated(object sender, System.EventArgs e)
         {
@@ -81,12 +81,12 @@ namespace MyWallet_C
             else
             {
                 MyInputPanel.Enabled = true;
+                textBox1.Text = "";
+                textBox2.Text = "";
+                textBox3.Text = "";
                 if (MainForm.MainPass=="")
                 {
                     MyCheckBox.Checked = true;
-                    textBox1.Text = "";
-                    textBox2.Text = "";
-                    textBox3.Text = "";
                     textBox1.Enabled = false;
                     textBox2.Enabled = false;
                     textBox3.Enabled = false;
@@ -204,8 +204,7 @@ namespace MyWallet_C
         }
 
         /// <summary>
-        /// Cancel leaves MainPass and PassHint untouched, and the fields stay as typed until the
-        /// next activation resets them.
+        /// Cancel leaves MainPass and PassHint untouched; the next activation clears the fields.
         /// </summary>
         private void menuItem2_Click(object sender, System.EventArgs e)
         {

@@ -232,9 +232,7 @@ namespace MyWallet_C
 				{
 					MyUpDown.Value=int.Parse(TempStr.Substring(4,2));
 				}
-				// Writes the punctuation set into the password box, which is cleared two lines
-				// later.
-				textBox2.Text=TempStr.Substring(6,TempStr.Length-6);
+				textBox1.Text=TempStr.Substring(6,TempStr.Length-6);
 			}
 			catch (Exception Err)
 			{
@@ -252,7 +250,7 @@ namespace MyWallet_C
 		private void Form14_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			e.Cancel=true;
-			// Closing hands back the fixed text "adgjl579" instead of the generated one.
+			// Closing hands back "adgjl579", which Form9 takes as no new password.
 			Click_Ok("adgjl579");
 		}
 
@@ -369,6 +367,7 @@ namespace MyWallet_C
 					}
 				}
 			}
+			NewRndValue.Dispose();
 			textBox2.Text=NewPass;
 		}
 

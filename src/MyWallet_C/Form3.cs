@@ -813,14 +813,15 @@ namespace MyWallet_C
 			}
 		}
 		/// <summary>
-		/// The target is the selected category, or the selected card's category. A cut only changes
-		/// the card's i_Group. A copy duplicates it with CopyCard. If the copy fails, Paste stays
-		/// enabled and the pending copy is kept.
+		/// The target is the selected category, or the selected card's category, or the root when
+		/// nothing is selected. A cut only changes the card's i_Group. A copy duplicates it with
+		/// CopyCard. If the copy fails, Paste stays enabled and the pending copy is kept.
 		/// </summary>
 		private void Paste_Click(object sender, System.EventArgs e)
 		{
 			int i,ii;
 			ii=this.GetCurrentGroupID();
+			if(ii==-1) ii=this.MainGroupID;
 			if(this.ProcessingType==1)
 			{
 				try

@@ -283,12 +283,16 @@ namespace MyWallet_C
 			{
 				// The tags must hold ints here, and an unknown icon number leaves the old image in
 				// place.
+				Image OldImage=IconBox.Image;
 				IconBox.Image=(Bitmap)MyWallet_C.Properties.Resources.ResourceManager.GetObject(MainForm.GetPicName((int)IconBox.Tag,32));
+				if(OldImage!=null) OldImage.Dispose();
 			}
 			catch (Exception Err){}
 			try
 			{
+				Image OldImage=CardIcon.Image;
 				CardIcon.Image=(Bitmap)MyWallet_C.Properties.Resources.ResourceManager.GetObject(MainForm.GetPicName((int)CardIcon.Tag,CardIcon.Height));
+				if(OldImage!=null) OldImage.Dispose();
 			}
 			catch (Exception Err) {}
 		}

@@ -106,6 +106,8 @@ namespace MyWallet_C
 			graph.DrawRectangle(BluePen, W-3, H-3, width+6, height+6);
 
 			graph.Dispose();
+			BluePen.Dispose();
+			WhitePen.Dispose();
 		}
 
 		private void DrawColors() 
@@ -157,6 +159,9 @@ namespace MyWallet_C
 				}
 			}
 			graph.Dispose();
+			MyBrush.Dispose();
+			BlackPen.Dispose();
+			BluePen.Dispose();
 		}
 
 		private void Form6_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

@@ -143,9 +143,9 @@ namespace MyWallet_C
 
 			// The width is only assigned when it differs, so repeated Resize and Activated calls
 			// do not force a column relayout each time.
-			if (MyListView.Columns[0].Width != MyListView.Width- MainForm.OneRowHeight - shift)
+			if (MyListView.Columns[0].Width != this.Width - shift*2 - MainForm.OneRowHeight - shift)
 			{
-				MyListView.Columns[0].Width = MyListView.Width- MainForm.OneRowHeight - shift; 
+				MyListView.Columns[0].Width = this.Width - shift*2 - MainForm.OneRowHeight - shift; 
 			}
 			try{
 				MyListView.Left = shift;

@@ -528,8 +528,8 @@ public class Form9 : Form
                 NoteTextBox.Visible = true;
                 NoteTextBox.Dock = DockStyle.Fill;
 
+                if (ChangeParam == "") NoteTextBox.Text = GetNoteText();
                 ShowMainCardReq();
-                NoteTextBox.Text = GetNoteText();
             }
             else
             {
@@ -796,7 +796,7 @@ public class Form9 : Form
 
             }
             catch (Exception) { }
-            this.ResumeLayout();
+            finally { this.ResumeLayout(); }
         }
 
         private void DrawCardColor()

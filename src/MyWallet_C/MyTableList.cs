@@ -124,9 +124,9 @@ namespace MyWallet_C
 			// Everything is drawn into the off-screen bitmap first and copied in one step, so the
 			// list does not flicker.
 			Graphics offcd = System.Drawing.Graphics.FromImage(this.OffScreen);
-			offcd.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+			using (SolidBrush backColorBrush = new SolidBrush(this.BackColor)) offcd.FillRectangle(backColorBrush, this.ClientRectangle);
 			valueFontMain = new Font(Font.Name, Font.Size, FontStyle.Regular); 
-			new Font(Font.Name, Font.Size, FontStyle.Bold);
+			new Font(Font.Name, Font.Size, FontStyle.Bold).Dispose();
 
 
 			int s;
@@ -258,6 +258,9 @@ namespace MyWallet_C
 				// The next item starts below this one's lines; for a header, below its single
 				// line.
 				offset = offset_y + off_strings;
+				backBrush.Dispose();
+				fontBrush.Dispose();
+				fontBrushEx.Dispose();
 			}
 			// Drawn at 1,1 so the black frame from OnPaintBackground stays visible.
 			e.Graphics.DrawImage(this.OffScreen, 1, 1);
@@ -265,6 +268,11 @@ namespace MyWallet_C
 			
 			g.Dispose();
 			offcd.Dispose();
+			borderPenMain.Dispose();
+			borderPenAdd.Dispose();
+			flagBrush.Dispose();
+			textBrush.Dispose();
+			valueFontMain.Dispose();
 			// Paint hands focus back to the edit box so typing always goes to the selected value.
 			this.MyTextBox.Focus();
 		}
@@ -274,7 +282,7 @@ namespace MyWallet_C
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(Color.Black), 0,0, ClientSize.Width - 1, ClientSize.Height - 1);
+			using (Pen BlackPen = new Pen(Color.Black)) e.Graphics.DrawRectangle(BlackPen, 0,0, ClientSize.Width - 1, ClientSize.Height - 1);
 		}
 
 		public void SaveLastReq()

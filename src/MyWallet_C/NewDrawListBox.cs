@@ -89,10 +89,8 @@ namespace MyWallet_C
 			int CountItems; 
 			int ItemNumber2 = 0; int zz;
 			itemHH=ItemHeight;
-			// Types 3 and 4 already match the first condition, so the else branch never runs and
-			// the tap height is always ItemHeight, even though OnResize counts type 3 and 4 rows
-			// as twice that height.
-			if((ListType==1)||(ListType==2) || (ListType==3)|| (ListType==4)|| (ListType==5)|| (ListType==6)|| (ListType==7)) 
+			// Types 3 and 4 have rows of twice ItemHeight, as OnResize counts them.
+			if((ListType==1)||(ListType==2) || (ListType==5)|| (ListType==6)|| (ListType==7)) 
                 itemHH = ItemHeight;
 			else
 				if((ListType == 3)||(ListType == 4))
@@ -112,8 +110,8 @@ namespace MyWallet_C
 				}
 			else
 				{
-					// ItemNumber2 is always 0, so a tap on a type 8 list selects the top visible
-					// row whatever its Y position.
+					// The tapped row counts from the top visible row.
+					ItemNumber2 = e.Y/itemHH;
 					zz = vs.Value+ItemNumber2;
 					if(zz >= ((itemsAList.Count/OneItemElements)-1))
 						zz = (itemsAList.Count/OneItemElements)-1;
@@ -214,7 +212,7 @@ namespace MyWallet_C
 					Refresh();
 					break;
 				case Keys.End:
-					SelectedIndex=Items.Count-1;
+					SelectedIndex=Items.Count/OneItemElements-1;
 					EnsureVisible(SelectedIndex);
 					Refresh();
 					break;
@@ -260,6 +258,7 @@ namespace MyWallet_C
 				Lines = (int)Math.Ceiling((double)(ClientSize.Height/(ItemHeight*2)));
 			}
 			vs.Bounds=new Rectangle(ClientSize.Width-SCROLL_WIDTH,0,SCROLL_WIDTH,ClientSize.Height);
+			if(offScreenBitmap!=null) offScreenBitmap.Dispose();
 			// The scroll bar is shown only when the rows fill the page. The buffer then leaves
 			// room for the bar, which is SCROLL_WIDTH wide, plus one extra pixel.
 			if(k>=Lines)
@@ -278,16 +277,15 @@ namespace MyWallet_C
 
 			}
 
-			// This replaces the row-based Maximum set above with the raw element count minus one.
-			// Down, PageDown and DrawCount depend on this value.
-			vs.Maximum=Items.Count-1; 
+			// The last row's index: Down, PageDown and DrawCount depend on this value.
+			vs.Maximum=k-1; 
 
 		}
 		protected void MakeResize()
 		{
 			int Lines =1;
 			int k = itemsAList.Count/OneItemElements;
-			vs.Maximum=(int)Math.Ceiling((double)(itemsAList.Count/OneItemElements));
+			vs.Maximum=k-1;
 
 
 			if ((ListType==1)||(ListType==2) || (ListType==5)|| (ListType==6)|| (ListType==7)|| (ListType==8)) 
@@ -297,6 +295,7 @@ namespace MyWallet_C
 				Lines = (int)Math.Ceiling((double)(ClientSize.Height/(ItemHeight*2)));
 			
 			vs.Bounds=new Rectangle(ClientSize.Width-SCROLL_WIDTH,0,SCROLL_WIDTH,ClientSize.Height);
+			if(offScreenBitmap!=null) offScreenBitmap.Dispose();
 			if(k>=Lines)
 			{
 				vs.Visible=true;

@@ -24,7 +24,7 @@ namespace MyWallet_C
 			// is drawn.
 			if(ItemHeight<=0)
 			{
-				e.Graphics.FillRectangle(new SolidBrush(Color.White),1,1,ClientSize.Width-2,ClientSize.Height-2);
+				using(SolidBrush WhiteBrush=new SolidBrush(Color.White)) e.Graphics.FillRectangle(WhiteBrush,1,1,ClientSize.Width-2,ClientSize.Height-2);
 				return;
 			}
 			// The scroll range and the off-screen bitmap are rebuilt only when the item count
@@ -36,7 +36,7 @@ namespace MyWallet_C
 			}
 			if(OffScreen==null)
 			{
-				e.Graphics.FillRectangle(new SolidBrush(Color.White),1,1,ClientSize.Width-2,ClientSize.Height-2);
+				using(SolidBrush WhiteBrush=new SolidBrush(Color.White)) e.Graphics.FillRectangle(WhiteBrush,1,1,ClientSize.Width-2,ClientSize.Height-2);
 				return;
 			}
 
@@ -125,7 +125,7 @@ namespace MyWallet_C
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(Color.Black),0,0,ClientSize.Width-1,ClientSize.Height-1);
+			using(Pen BlackPen=new Pen(Color.Black)) e.Graphics.DrawRectangle(BlackPen,0,0,ClientSize.Width-1,ClientSize.Height-1);
 		}
 	}
 }

@@ -24,6 +24,10 @@ namespace MyWallet_C.Tests
             int bank = main.F9.CardID;
             Type(main, fields, "Bank Name", "My Bank");
             Type(main, fields, "Telephone", "555 0101");
+            // A value that wraps to more than ten lines, then another row selected.
+            string other = string.Join(" ", Enumerable.Repeat("wallet", 40));
+            Type(main, fields, "Other Information", other);
+            Select(fields, Row(main, fields, "PIN"));
             main.F9.Close();
             Ui.Wait(main.F3);
             DataSet1.CardReqRow[] rows = main.dataSet11.CardReq.Cast<DataSet1.CardReqRow>().Where(r => r.i_Card == bank).ToArray();
@@ -31,12 +35,16 @@ namespace MyWallet_C.Tests
             Assert.Equal(wanted, rows.Select(r => r.i_TemplateReq).OrderBy(i => i).ToArray());
             Assert.Equal("My Bank", Value(main, bank, "Bank Name"));
             Assert.Equal("555 0101", Value(main, bank, "Telephone"));
+            Assert.Equal(other, Value(main, bank, "Other Information"));
 
             AddCard(main, "Note Card");
             int note = main.F9.CardID;
             TextBox text = (TextBox)Ui.Field(main.F9, "NoteTextBox");
             Assert.True(text.Visible);
             text.Text = "milk, bread";
+            // The typed note stays when the editor comes back from the colour picker.
+            PickColour(main, "ButtonCardColor", 5);
+            Assert.Equal("milk, bread", text.Text);
             main.F9.Close();
             Ui.Wait(main.F3);
             Assert.Equal(new[] { "milk, bread" }, main.dataSet11.CardReq.Cast<DataSet1.CardReqRow>().Where(r => r.i_Card == note).Select(r => r.s_Value).ToArray());

@@ -103,6 +103,13 @@ namespace MyWallet_C.Tests
             DoubleClick(main, "Home");
             Reopen(main, "open");
             Assert.Equal(new[] { "open", "Home", "Sub" }, Lines(main));
+            // Down and End stop at the last line.
+            Select(main, "Home");
+            Raise(Tree(main), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Raise(Tree(main), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(2, Tree(main).SelectedIndex);
+            Raise(Tree(main), "OnKeyDown", new KeyEventArgs(Keys.End));
+            Assert.Equal(2, Tree(main).SelectedIndex);
         }
 
         [Fact]
@@ -134,6 +141,12 @@ namespace MyWallet_C.Tests
             Assert.Null(main.dataSet11.Cards.FindByID(copyId));
             Assert.DoesNotContain(main.dataSet11.CardReq.Cast<DataSet1.CardReqRow>(), r => r.i_Card == copyId);
             Assert.Equal(home, main.dataSet11.Cards.FindByID(card).i_Group);
+            // Paste with nothing selected puts the card into the root category.
+            Select(main, "Bank Account");
+            Ui.Press(main.F3, 1, 3);
+            Tree(main).SelectedIndex = -1;
+            Ui.Press(main.F3, 1, 5);
+            Assert.Equal(Group(main, "move").ID, main.dataSet11.Cards.FindByID(card).i_Group);
         }
 
         [Fact]
