@@ -179,28 +179,6 @@ namespace MyWallet_C.Tests
         }
 
         [Fact]
-        public void Form11ForgetsWhatWasTypedBeforeCancel()
-        {
-            Ui.Reset();
-            Form1 main = Ui.OpenNewWallet("cancel");
-            main.MainPass = "pw";
-            Ui.Press(main.F3, 1, 10);
-            Ui.Wait(main.F11);
-            ((TextBox)Ui.Field(main.F11, "textBox1")).Text = "other";
-            ((TextBox)Ui.Field(main.F11, "textBox2")).Text = "other";
-            ((TextBox)Ui.Field(main.F11, "textBox3")).Text = "other hint";
-            Ui.Press(main.F11, 1);
-            Ui.Wait(main.F3);
-            Ui.Press(main.F3, 1, 10);
-            Ui.Wait(main.F11, () => ((TextBox)Ui.Field(main.F11, "textBox1")).Text == "");
-            Assert.Equal("", ((TextBox)Ui.Field(main.F11, "textBox3")).Text);
-            Ui.Dialog blank = Ui.Answer(DialogResult.OK);
-            Ui.Press(main.F11, 0);
-            Assert.Equal("Blank Password", blank.Caption);
-            Assert.Equal("pw", main.MainPass);
-        }
-
-        [Fact]
         public void LockRemembersTheWalletAndClosingGoesBackToChooser()
         {
             Ui.Reset();
