@@ -233,7 +233,7 @@ namespace MyWallet_C
 			int i;
 			int iy;
 			int j = 0;
-			i = ItemHeight;
+			i = 1;
 			// In type 8, rows have different heights, so the clicked row is found by subtracting
 			// each item's height from the click's row offset, starting at the top visible item.
 			if (ListType == 8)
@@ -254,7 +254,7 @@ namespace MyWallet_C
             }
             if (ListType != 8)
             {
-                i = vs.Value + (int)System.Math.Floor((double)(e.Y / i));
+                i = vs.Value + (int)System.Math.Floor((double)(e.Y / ItemHeight));
                 // Clamps to the last item; a click below the list selects it.
                 if (i >= Items.Count / OneItemElements - 1) i = Items.Count / OneItemElements - 1;
                 SelectedIndex = i;
