@@ -63,18 +63,6 @@ namespace MyWallet_C {
         ///</summary>
         public class CardTemplatesDataTable : DataTable {
             
-            
-            
-            
-            
-            
-            
-            
-            
-            
-            
-            
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public CardTemplatesDataTable() {
                 this.TableName = "CardTemplates";
@@ -134,7 +122,6 @@ namespace MyWallet_C {
                             ID})));
             }
             
-            
             /// <summary>
             /// Adds the columns in the same order that AddCardTemplatesRow fills ItemArray, with ID
             /// as the primary key.
@@ -174,12 +161,6 @@ namespace MyWallet_C {
         ///Represents the strongly named DataTable class.
         ///</summary>
         public class TemplatesReqDataTable : DataTable {
-            
-            
-            
-            
-            
-            
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public TemplatesReqDataTable() {
@@ -229,7 +210,6 @@ namespace MyWallet_C {
                 return ((TemplatesReqRow)(this.Rows.Find(new object[] {
                             ID})));
             }
-            
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
