@@ -462,7 +462,7 @@ namespace MyWallet_C
 		{
 			int i,ii,iii,iiii;
 			int GroupID=MainForm.dataSet11.CardGroups[0].ID;
-			bool CH1,CH2;
+			bool LaterSibling,EarlierLink;
 			string OutString="";
 			M1=MaxLevel+1;
 			M2=MaxLevel+2;
@@ -498,33 +498,33 @@ namespace MyWallet_C
 					this.PicturesArr[this.VisibleLines,this.M4]=this.PrepareArray[i,3];
 				}
 			}
-			// Second pass that works out the connectors. CH2 means an earlier line is a sibling or
-			// the parent. CH1 means a later line is a sibling. Rows between that earlier line and
+			// Second pass that works out the connectors. EarlierLink means an earlier line is a sibling or
+			// the parent. LaterSibling means a later line is a sibling. Rows between that earlier line and
 			// this one get code 1 in the column at depth-1.
 			for(i=1;i<=VisibleLines;i++)
 			{
 				iiii=this.PicturesArr[i,M4];
 				iii=-1;
-				CH2=false;
+				EarlierLink=false;
 				for(ii=1;ii<=i-1;ii++)
 				{
 					if(PicturesArr[ii,M4]==iiii || (PicturesArr[ii,M1]==iiii && (PicturesArr[ii,M3]==1 || PicturesArr[ii,M3]==2)))
 					{
-						CH2=true;
+						EarlierLink=true;
 						iii=ii;
 					}
 				}
-				if(CH2)
+				if(EarlierLink)
 				{
 					for(ii=iii+1;ii<=i-1;ii++)
 					{
 						PicturesArr[ii,PicturesArr[i,M2]-1]=1;
 					}
 				}
-				CH1=false;
+				LaterSibling=false;
 				for(ii=i+1;ii<=VisibleLines;ii++)
 				{
-					if(PicturesArr[ii,M4]==iiii) CH1=true;
+					if(PicturesArr[ii,M4]==iiii) LaterSibling=true;
 				}
 				iii=PicturesArr[i,M2]-1;
 				// Category connector codes: 4 closed with later siblings, 5 open with later
@@ -532,15 +532,15 @@ namespace MyWallet_C
 				// 3 last.
 				if(PicturesArr[i,M3]==1 || PicturesArr[i,M3]==2)
 				{
-					if(CH2 && CH1  && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=4;
-					if(CH2 && CH1  && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=5;
-					if(CH2 && !CH1 && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=6;
-					if(CH2 && !CH1 && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=7;
+					if(EarlierLink && LaterSibling  && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=4;
+					if(EarlierLink && LaterSibling  && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=5;
+					if(EarlierLink && !LaterSibling && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=6;
+					if(EarlierLink && !LaterSibling && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=7;
 				}
 				else if(PicturesArr[i,M3]==3)
 				{
-					if( CH2 && CH1) PicturesArr[i,iii]=2;
-					if( CH2 && !CH1) PicturesArr[i,iii]=3;
+					if( EarlierLink && LaterSibling) PicturesArr[i,iii]=2;
+					if( EarlierLink && !LaterSibling) PicturesArr[i,iii]=3;
 				}
 			}
 			// Each line adds two items: its depth as text and then its display name. PicturesArray
