@@ -702,7 +702,7 @@ namespace MyWallet_C
 		private void EditRecord()
 		{
 			int i,ii,iii;
-			bool outOK;
+			bool IsRoot;
 			i=NewListBox.SelectedIndex;
 			if(i>=0)
 			{
@@ -711,17 +711,17 @@ namespace MyWallet_C
 				if(iii==1 || iii==2) // group
 				{
 					ii=PicturesArr[i,M1];	// GroupID
-					outOK=false;
+					IsRoot=false;
 					try
 					{
 						if(MainForm.dataSet11.CardGroups.FindByID(ii).i_HiGroup==-1)
 						{
 							MessageBox.Show("This group cannot be edited","Edit Group",MessageBoxButtons.OK,MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1);
-							outOK=true;
+							IsRoot=true;
 						}
 					}
 					catch(Exception){}
-					if(!outOK)
+					if(!IsRoot)
 					{
 						if(MainForm.F4==null) MainForm.F4=new Form4(MainForm);
 						MainForm.F4.CallForm=this;
@@ -859,17 +859,17 @@ namespace MyWallet_C
 				if(iii==1 || iii==2) // group
 				{
 					ii=PicturesArr[i,M1];	// GroupID
-					bool outOK=false;
+					bool IsRoot=false;
 					try
 					{
 						if(MainForm.dataSet11.CardGroups.FindByID(ii).i_HiGroup==-1)
 						{
 							MessageBox.Show("This group cannot be deleted","Delete Group",MessageBoxButtons.OK,MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1);
-							outOK=true;
+							IsRoot=true;
 						}
 					}
 					catch(Exception){}
-					if(!outOK)
+					if(!IsRoot)
 					{
 						if(MessageBox.Show("Delete Group ? All cards of this group will be deleted.","Delete Group",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 						{
