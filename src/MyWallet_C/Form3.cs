@@ -1086,7 +1086,7 @@ namespace MyWallet_C
 			if(MainForm.RemOpenGroups>0)
 			{
 				string Tmpstr="";
-				bool Fl=false;
+				bool Found=false;
 				for(int i=0;i<this.OpenGroups.Count;i++)
 				{
 					int ii=(int)this.OpenGroups[i];
@@ -1097,10 +1097,10 @@ namespace MyWallet_C
 					if(this.MainForm.dataSet11.CardReq[i].i_Card==-10)
 					{
 						this.MainForm.dataSet11.CardReq[i].s_Value = Tmpstr;
-						Fl=true;
+						Found=true;
 					}
 				}
-				if(!Fl) this.MainForm.dataSet11.CardReq.AddCardReqRow(-10, -1, Tmpstr);
+				if(!Found) this.MainForm.dataSet11.CardReq.AddCardReqRow(-10, -1, Tmpstr);
 			}
 		}
 	}
