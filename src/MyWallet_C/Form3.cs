@@ -318,7 +318,7 @@ namespace MyWallet_C
 		{
 			int i,ii,iii,tmp;
 			DataSet1.CardGroupsRow Row;
-			DataSet1.CardsRow Row2;
+			DataSet1.CardsRow CardRow;
 			System.Collections.ArrayList arr=new ArrayList();
 			this.LinesCount++;
 			iii=this.LinesCount;
@@ -362,10 +362,10 @@ namespace MyWallet_C
 			arr.Clear();
 			for(i=0;i<this.MainForm.dataSet11.Cards.Count;i++)
 			{
-				Row2=this.MainForm.dataSet11.Cards[i];
-				if(Row2.i_Group==GroupID)
+				CardRow=this.MainForm.dataSet11.Cards[i];
+				if(CardRow.i_Group==GroupID)
 				{
-					arr.Add(Row2.ID);
+					arr.Add(CardRow.ID);
 					c++;
 				}
 			}
@@ -383,13 +383,13 @@ namespace MyWallet_C
 			}
 			for(i=0;i<c;i++)
 			{
-				Row2=this.MainForm.dataSet11.Cards.FindByID((int)arr[i]);
+				CardRow=this.MainForm.dataSet11.Cards.FindByID((int)arr[i]);
 				this.LinesCount++;
-				this.PrepareArray[this.LinesCount,0]=Row2.ID;
+				this.PrepareArray[this.LinesCount,0]=CardRow.ID;
 				this.PrepareArray[this.LinesCount,1]=ThisLevel+1;
 				this.PrepareArray[this.LinesCount,2]=3; //card
 				this.PrepareArray[this.LinesCount,3]=GroupID;
-				this.PrepareArray[this.LinesCount,4]=Row2.i_Icon;
+				this.PrepareArray[this.LinesCount,4]=CardRow.i_Icon;
 			}
 			// No line was added after this category, so it is marked kind 2 (empty category).
 			if(iii==this.LinesCount && this.PrepareArray[this.LinesCount,2]==1)
