@@ -302,7 +302,7 @@ namespace MyWallet_C
 			this.PrepareArray=new int[g_count+c_count+2,5];
 			this.LinesCount=0;
 			// Depth 0 is the root category, taken as CardGroups[0].
-			this.ProcessTree2(GroupID,0);
+			this.ProcessTree(GroupID,0);
 			this.PrepareArray[LinesCount+1,1]=0;
 			MaxLevel=0;
 			for(i=1;i<=LinesCount;i++)
@@ -314,7 +314,7 @@ namespace MyWallet_C
 		/// Appends a category line, then its subcategories (recursively, sorted by s_Name), then
 		/// its own cards (sorted by s_Name). The result is depth-first display order.
 		/// </summary>
-		private void ProcessTree2(int GroupID,int ThisLevel)
+		private void ProcessTree(int GroupID,int ThisLevel)
 		{
 			int i,ii,iii,tmp;
 			DataSet1.CardGroupsRow Row;
@@ -356,7 +356,7 @@ namespace MyWallet_C
 			}
 			for(i=0;i<c;i++)
 			{
-				ProcessTree2((int)arr[i],ThisLevel+1);
+				ProcessTree((int)arr[i],ThisLevel+1);
 			}
 			c=0;
 			arr.Clear();
