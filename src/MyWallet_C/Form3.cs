@@ -681,7 +681,7 @@ namespace MyWallet_C
 		{
 			if(MainForm.dataSet11.CardGroups.Count==0)
 			{
-				int i,ii;
+				int i;
 				string tmpstr=MainForm.WorkFileName;
 				try
 				{
@@ -690,8 +690,7 @@ namespace MyWallet_C
 					if(i>=0) tmpstr=tmpstr.Substring(i+1);
 					i=tmpstr.ToUpper().IndexOf(".CWL",0);
 					if(i>=0) tmpstr=tmpstr.Substring(0,i);
-					ii=-1;
-					MainForm.dataSet11.CardGroups.AddCardGroupsRow(tmpstr,-1,ii,9);
+					MainForm.dataSet11.CardGroups.AddCardGroupsRow(tmpstr,-1,-1,9);
 				}
 				catch(Exception )
 				{
