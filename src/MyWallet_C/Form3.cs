@@ -349,7 +349,7 @@ namespace MyWallet_C
 					if(string.Compare(this.MainForm.dataSet11.CardGroups.FindByID((int)arr[i]).s_Name,this.MainForm.dataSet11.CardGroups.FindByID((int)arr[ii]).s_Name)<0)
 					{
 						tmp=(int)arr[i];
-						arr[i]=(int)arr[ii];
+						arr[i]=arr[ii];
 						arr[ii]=tmp;
 					}
 				}
@@ -376,7 +376,7 @@ namespace MyWallet_C
 					if(string.Compare(this.MainForm.dataSet11.Cards.FindByID((int)arr[ii]).s_Name,this.MainForm.dataSet11.Cards.FindByID((int)arr[i]).s_Name)<0)
 					{
 						tmp=(int)arr[i];
-						arr[i]=(int)arr[ii];
+						arr[i]=arr[ii];
 						arr[ii]=tmp;
 					}
 				}
