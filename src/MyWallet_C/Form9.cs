@@ -551,7 +551,7 @@ public class Form9 : Form
         {
             try
             {
-                int i, j, p, bcount;
+                int i, j, p, TemplateReq;
                 DataSet1.CardReqRow DB_CardReq;
                 int ReqIndex;
                 int[] CardReqArr = new int[36];
@@ -593,8 +593,8 @@ public class Form9 : Form
                     {
                         try
                         {
-                            bcount = MainForm.dataSet11.CardReq.FindByID(CardReqArr[i-j]).i_TemplateReq;
-                            if (bcount < 10000 & !Inserted)
+                            TemplateReq = MainForm.dataSet11.CardReq.FindByID(CardReqArr[i-j]).i_TemplateReq;
+                            if (TemplateReq < 10000 & !Inserted)
                             {
                                 CardReqArr[i] = -20;
                                 Inserted = true;
@@ -837,18 +837,18 @@ public class Form9 : Form
         private void DrawPicture()
         {
             Pen MyPen = new Pen(Color.Black, 1);
-            string tempStr;
+            string PicPath;
             bool PictureFound = false;
 
-            tempStr = (string)CardPicture.Tag;
+            PicPath = (string)CardPicture.Tag;
             if (TempPic != null)
             {
                 TempPic.Dispose();
                 TempPic = null;
             }
-            if ((tempStr != "") && (System.IO.File.Exists(tempStr)))
+            if ((PicPath != "") && (System.IO.File.Exists(PicPath)))
             {
-                TempPic = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(tempStr)));
+                TempPic = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(PicPath)));
                 PictureFound = true;
             }
             else
