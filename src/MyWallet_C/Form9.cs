@@ -977,17 +977,14 @@ public class Form9 : Form
         private void Form9_Resize(object sender, EventArgs e)
         {
             int TabHeight;
-            Rectangle tempRec = MyInputPanel.VisibleDesktop;
-            TabHeight = tempRec.Height - MyInputPanel.VisibleDesktop.Top;
+            TabHeight = MyInputPanel.VisibleDesktop.Height - MyInputPanel.VisibleDesktop.Top;
             if (MyInputPanel.Enabled)
             {
-                Rectangle tempRec2 = MyInputPanel.VisibleDesktop;
-                TabHeight = tempRec2.Bottom - MyInputPanel.VisibleDesktop.Top;
+                TabHeight = MyInputPanel.VisibleDesktop.Bottom - MyInputPanel.VisibleDesktop.Top;
             }
             else
             {
-                Rectangle tempRec3 = Screen.PrimaryScreen.WorkingArea;
-                TabHeight = tempRec3.Height - MyInputPanel.VisibleDesktop.Top;
+                TabHeight = Screen.PrimaryScreen.WorkingArea.Height - MyInputPanel.VisibleDesktop.Top;
             }
 
             if (MyTabControl.Height != TabHeight)
