@@ -162,7 +162,7 @@ namespace MyWallet_C
 		/// </summary>
 		private void Form8_Activated(object sender, System.EventArgs e)
 		{
-			int i, s;
+			int i, TemplateID;
 
 			this.SuspendLayout();
 		
@@ -176,11 +176,11 @@ namespace MyWallet_C
 				{
 					// Throws if GroupID matches no group; the outer catch then leaves the list
 					// with no selection.
-					s = MainForm.dataSet11.CardGroups.FindByID(GroupID).i_DefaultCard;
+					TemplateID = MainForm.dataSet11.CardGroups.FindByID(GroupID).i_DefaultCard;
 			
 					for (i = 0; i < MyListView.Items.Count; i++)
 					{
-						if ((int)MyListView.Items[i].Tag == s)
+						if ((int)MyListView.Items[i].Tag == TemplateID)
 						{
 							MyListView.Focus();
 							try{
@@ -201,11 +201,11 @@ namespace MyWallet_C
 				{
 					try
 					{
-						s = CardTemplateID;
+						TemplateID = CardTemplateID;
 			
 						for (i = 0; i < MyListView.Items.Count; i++)
 						{
-							if ((int)MyListView.Items[i].Tag == s)
+							if ((int)MyListView.Items[i].Tag == TemplateID)
 							{
 								MyListView.Focus();
 								try{
