@@ -69,7 +69,7 @@ namespace MyWallet_C
 			// menuItem2
 			// 
 			this.menuItem2.Text = "Cancel";
-			this.menuItem2.Click += new System.EventHandler(this.myButton1_Click);
+			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
 			// 
 			// MyListView
 			//
@@ -466,7 +466,7 @@ namespace MyWallet_C
 			return NewCardID;
 		}
 
-		private void myButton1_Click(object sender, System.EventArgs e)
+		private void menuItem2_Click(object sender, System.EventArgs e)
 		{
 			// Cancel clears CardTemplateID so the caller can tell that no template was chosen.
 			CardTemplateID = -1;
