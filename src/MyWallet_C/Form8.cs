@@ -286,7 +286,7 @@ namespace MyWallet_C
 					li = new ListViewItem();
 					li.Text = r.s_Name;
 					li.ImageIndex = r.i_Icon;
-					li.Tag = (object) r.ID;
+					li.Tag = r.ID;
 					MyListView.Items.Add(li);
 				}
 			
