@@ -149,7 +149,7 @@ namespace MyWallet_C
 		{
 			int i,j;
 			String Temp;
-			ArrayList AM= new ArrayList();
+			ArrayList PicPaths= new ArrayList();
 			MyListView.Items.Clear();
 			MyListView.BeginUpdate();
 			String[] FileTypes={"*.bmp","*.jpg","*.gif"};
@@ -163,36 +163,36 @@ namespace MyWallet_C
 				FileInfo[] Files = dirinfo.GetFiles(FileType);
 				if(Files != null)
 				{
-					foreach( FileInfo Files1 in Files )
+					foreach( FileInfo PicFile in Files )
 					{
-						AM.Add(Files1.FullName); 
+						PicPaths.Add(PicFile.FullName); 
 					}
 				}
 			}
 			// Exchange sort by file name, quadratic in the file count.
-			for (i=0;i<AM.Count;i++)
+			for (i=0;i<PicPaths.Count;i++)
 			{
-				for (j=i+1;j<AM.Count;j++)
+				for (j=i+1;j<PicPaths.Count;j++)
 				{
 					if ( 
 						String.Compare(
-						(System.IO.Path.GetFileName((String)AM[i])).ToUpper(),
-						System.IO.Path.GetFileName((String)AM[j]))>0)
+						(System.IO.Path.GetFileName((String)PicPaths[i])).ToUpper(),
+						System.IO.Path.GetFileName((String)PicPaths[j]))>0)
 					{
-						Temp= (String)AM[i];
-						AM[i]=(String)AM[j];
-						AM[j]=Temp;
+						Temp= (String)PicPaths[i];
+						PicPaths[i]=(String)PicPaths[j];
+						PicPaths[j]=Temp;
 					}
 				}
 			}
-			for (i=0; i<AM.Count;i++)
+			for (i=0; i<PicPaths.Count;i++)
 			{
 				// The row shows the file name, and the second sub-item keeps the full path.
-				ListViewItem ListRow = new ListViewItem(System.IO.Path.GetFileName((String)AM[i]));
-				ListRow.SubItems.Add((String)AM[i]);
+				ListViewItem ListRow = new ListViewItem(System.IO.Path.GetFileName((String)PicPaths[i]));
+				ListRow.SubItems.Add((String)PicPaths[i]);
 				MyListView.Items.Add(ListRow);	
 			}
-			AM.Clear();
+			PicPaths.Clear();
 			MyListView.EndUpdate();
 		}
 
