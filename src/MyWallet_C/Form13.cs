@@ -180,7 +180,7 @@ namespace MyWallet_C
 						System.IO.Path.GetFileName((String)PicPaths[j]))>0)
 					{
 						Temp= (String)PicPaths[i];
-						PicPaths[i]=(String)PicPaths[j];
+						PicPaths[i]=PicPaths[j];
 						PicPaths[j]=Temp;
 					}
 				}
