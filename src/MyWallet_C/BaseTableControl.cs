@@ -239,7 +239,7 @@ namespace MyWallet_C
 			if (ListType == 8)
 			{
 				i = ItemHeight;
-				iy = (int)System.Math.Floor((double)(e.Y/i));
+				iy = e.Y/i;
 				j = vs.Value;
 				while ((iy >= 0) && j < vs.Maximum)
 				{
@@ -254,7 +254,7 @@ namespace MyWallet_C
             }
             if (ListType != 8)
             {
-                i = vs.Value + (int)System.Math.Floor((double)(e.Y / ItemHeight));
+                i = vs.Value + e.Y / ItemHeight;
                 // Clamps to the last item; a click below the list selects it.
                 if (i >= Items.Count / OneItemElements - 1) i = Items.Count / OneItemElements - 1;
                 SelectedIndex = i;
@@ -498,9 +498,8 @@ namespace MyWallet_C
             }
             i = Items.Count / OneItemElements;
             j = 1;
-            vs.Maximum = (int)(System.Math.Ceiling((double)(Items.Count / OneItemElements)));
-            System.Drawing.Size size1 = this.ClientSize;
-            j = (int)System.Math.Ceiling((double)(size1.Height / ItemHeight));
+            vs.Maximum = Items.Count / OneItemElements;
+            j = this.ClientSize.Height / ItemHeight;
             k = ItemsHeights.Count - 1;
             w = 0;
             while (k >= 0)
@@ -515,12 +514,11 @@ namespace MyWallet_C
             j = w;
             // An empty list keeps Maximum at 0: -1 would drag Minimum and Value below 0 with it,
             // and the first row shown would then be item -1.
-            vs.Maximum = System.Math.Max(0, (int)(System.Math.Ceiling((double)(Items.Count / OneItemElements))) - 1);
+            vs.Maximum = System.Math.Max(0, Items.Count / OneItemElements - 1);
             k = ItemsHeights.Count;
-            System.Drawing.Size size2 = this.ClientSize;
             // Page size counts trailing items whose summed heights fit in whole rows; with rows=10
             // and heights 4,3,5 from the end, 4 and 3 fit, so LargeChange is 2.
-            rows = (int)System.Math.Floor((double)(size2.Height / ItemHeight));
+            rows = this.ClientSize.Height / ItemHeight;
             fit = 0;
             if (k > 0)
             {
