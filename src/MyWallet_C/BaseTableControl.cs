@@ -150,8 +150,8 @@ namespace MyWallet_C
         /// </summary>
         private void MyTextBox_TextChanged(object sender, EventArgs e)
         {
-            int i1;
-            int i2;
+            int lineCount;
+            int heightRows;
             int w;
             if (CurrentValueHeight == 0)
             {
@@ -162,19 +162,19 @@ namespace MyWallet_C
 
             try
             {
-                i1 = SendMessage(MyTextBox.Handle, EM_GETLINECOUNT, 0, 0);
+                lineCount = SendMessage(MyTextBox.Handle, EM_GETLINECOUNT, 0, 0);
             }
             catch (Exception)
             {
-                i1 = SplitString(MyTextBox.Text, w) + 1;
+                lineCount = SplitString(MyTextBox.Text, w) + 1;
             }
 
             // Current height in rows, rounded up; resizing happens only when this differs, which
             // avoids a loop of repeated resizes.
-            i2 = (int)System.Math.Ceiling((double)MyTextBox.Height / (double)(ItemHeight));
-            if (System.Math.Max(CurrentValueHeight, i1) != i2)
+            heightRows = (int)System.Math.Ceiling((double)MyTextBox.Height / (double)(ItemHeight));
+            if (System.Math.Max(CurrentValueHeight, lineCount) != heightRows)
             {
-                MyTextBox.Height = ItemHeight * System.Math.Max(CurrentValueHeight, i1) - 2 * BorderWidth;
+                MyTextBox.Height = ItemHeight * System.Math.Max(CurrentValueHeight, lineCount) - 2 * BorderWidth;
             }
         }
         #endregion
@@ -231,7 +231,7 @@ namespace MyWallet_C
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			int i;
-			int iy;
+			int rowOffset;
 			int j = 0;
 			i = 1;
 			// In type 8, rows have different heights, so the clicked row is found by subtracting
@@ -239,17 +239,17 @@ namespace MyWallet_C
 			if (ListType == 8)
 			{
 				i = ItemHeight;
-				iy = e.Y/i;
+				rowOffset = e.Y/i;
 				j = vs.Value;
-				while ((iy >= 0) && j < vs.Maximum)
+				while ((rowOffset >= 0) && j < vs.Maximum)
 				{
-					if (iy >= (int)ItemsHeights[j])
+					if (rowOffset >= (int)ItemsHeights[j])
 					{
-						iy = iy - (int)ItemsHeights[j];
+						rowOffset = rowOffset - (int)ItemsHeights[j];
 						j++;
 					}
                     else
-                        iy = -1;
+                        rowOffset = -1;
                 }
             }
             if (ListType != 8)
@@ -427,33 +427,33 @@ namespace MyWallet_C
                 ItemsStrings.Clear();
                 int i1;
                 int w1;
-                int s;
+                int barWidth;
 
                 // The value column fills the width left after the name column and the scroll bar,
                 // or a 2-pixel border when the bar is hidden.
-                if (vs.Visible) s = vs.Width; else s = 2;
-                Column2Width = ClientSize.Width - Column1Width - s;
+                if (vs.Visible) barWidth = vs.Width; else barWidth = 2;
+                Column2Width = ClientSize.Width - Column1Width - barWidth;
                 k = 0;
 
                 while (k < Items.Count)
                 {
                     DataSet1.CardReqRow Row;
-                    string s1;
-                    string s2;
+                    string nameText;
+                    string valueText;
                     try
                     {
 
                         Row = MainForm.dataSet11.CardReq.FindByID((int)Items[k]);
-                        s2 = Row.s_Value;
-                        s1 = MainForm.dataSet12.TemplatesReq.FindByID(Row.i_TemplateReq).s_Name;
+                        valueText = Row.s_Value;
+                        nameText = MainForm.dataSet12.TemplatesReq.FindByID(Row.i_TemplateReq).s_Name;
                     }
                     catch (Exception)
                     {
-                        s1 = "";
-                        s2 = "";
+                        nameText = "";
+                        valueText = "";
                     }
                     w1 = Column1Width - OneCharWidth - 2 * BorderWidth;
-                    w = SplitString(s1, w1);
+                    w = SplitString(nameText, w1);
                     j = 0;
                     while (j <= w)
                     {
@@ -462,7 +462,7 @@ namespace MyWallet_C
                     }
                     j = w;
                     w1 = Column2Width - OneCharWidth - 2 * BorderWidth;
-                    w = SplitString(s2, w1);
+                    w = SplitString(valueText, w1);
                     if (j < w)
                     {
                         i1 = 1;
@@ -587,7 +587,7 @@ namespace MyWallet_C
         /// so it returns 0 for null or one-line text. A word wider than the column is broken by
         /// character.
         /// </summary>
-        private int SplitString(string InStr, int ColumnWidth)
+        private int SplitString(string InStr, int maxWidth)
         {
             int i;
             if (InStr != null && InStr.Length >= StrArray.Length) StrArray = new string[InStr.Length + 1];
@@ -598,27 +598,27 @@ namespace MyWallet_C
             if (InStr == null) return 0;
             int l = InStr.Length;
             int j;
-            string s1;
-            string si;
-            string s2;
+            string line;
+            string word;
+            string letter;
             Graphics g = CreateGraphics();
-            s1 = "";
-            si = "";
+            line = "";
+            word = "";
             j = 0;
             bool f = false;
             for (i = 0; i < l; i++)
             {
-                s2 = InStr.Substring(i, 1);
-                if (s2 == " ")
+                letter = InStr.Substring(i, 1);
+                if (letter == " ")
                 {
-                    if (g.MeasureString(s1 + si + s2, MyFont).Width > ColumnWidth)
+                    if (g.MeasureString(line + word + letter, MyFont).Width > maxWidth)
                     {
                         if (f)
                         {
-                            StrArray[j] = s1;
+                            StrArray[j] = line;
                             j++;
-                            s1 = si + s2;
-                            si = "";
+                            line = word + letter;
+                            word = "";
                         }
                         else
                         {
@@ -627,39 +627,39 @@ namespace MyWallet_C
                     }
                     else
                     {
-                        s1 = s1 + si + s2;
-                        si = "";
+                        line = line + word + letter;
+                        word = "";
                     }
                 }
                 else
                 {
-                    if (g.MeasureString(s1 + si + s2, MyFont).Width > ColumnWidth & s1 == "")
+                    if (g.MeasureString(line + word + letter, MyFont).Width > maxWidth & line == "")
                     {
-                        StrArray[j] = si;
+                        StrArray[j] = word;
                         j++;
-                        si = s2;
+                        word = letter;
                         f = false;
                     }
                     else
                     {
-                        if (g.MeasureString(s1 + si + s2, MyFont).Width > ColumnWidth & s1 != "")
+                        if (g.MeasureString(line + word + letter, MyFont).Width > maxWidth & line != "")
                         {
-                            StrArray[j] = s1;
+                            StrArray[j] = line;
                             j++;
-                            s1 = "";
-                            si = si + s2;
+                            line = "";
+                            word = word + letter;
                             f = false;
                         }
                         else
                         {
-                            si = si + s2;
+                            word = word + letter;
                         }
                     }
                 }
             }
-            if (s1 + si != "")
+            if (line + word != "")
             {
-                StrArray[j] = s1 + si;
+                StrArray[j] = line + word;
             }
             g.Dispose();
             return (j);
@@ -673,25 +673,25 @@ namespace MyWallet_C
         public void SetTextBoxPosition()
         {
             int ix, ih;
-            int ly = 0;
-            int w, h, w1;
+            int itemTop = 0;
+            int pixelHeight, h, barWidth;
             bool hidden = true;
-            if (vs.Visible) w1 = vs.Width; else w1 = 2;
+            if (vs.Visible) barWidth = vs.Width; else barWidth = 2;
             for (ix = vs.Value; ix < vs.Value + DrawCount; ix++)
             {
                 if (ix * OneItemElements < Items.Count)
                 {
                     h = (int)ItemsHeights[ix];
-                    w = h * ItemHeight;
+                    pixelHeight = h * ItemHeight;
                     if (ix == SelectedIndex)
                     {
-                        MyTextBox.Top = ly + 2 * BorderWidth;
+                        MyTextBox.Top = itemTop + 2 * BorderWidth;
                         MyTextBox.Height = h * ItemHeight - 2 * BorderWidth;
                         MyTextBox.Left = ColumnWidth + 4 * BorderWidth - 1;
-                        MyTextBox.Width = ClientSize.Width - ColumnWidth - w1 - 6 * BorderWidth + 1;
+                        MyTextBox.Width = ClientSize.Width - ColumnWidth - barWidth - 6 * BorderWidth + 1;
                         hidden = false;
                     }
-                    ly = ly + w;
+                    itemTop = itemTop + pixelHeight;
                 }
             }
             if (hidden)
