@@ -672,7 +672,7 @@ namespace MyWallet_C
         /// </summary>
         public void SetTextBoxPosition()
         {
-            int ix, ih;
+            int ix;
             int itemTop = 0;
             int pixelHeight, h, barWidth;
             bool hidden = true;
