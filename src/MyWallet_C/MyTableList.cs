@@ -133,12 +133,12 @@ namespace MyWallet_C
 			
 			int offset = 0;
 			// Leaves room for the scroll bar when it is shown, otherwise a 2-pixel margin.
-			int IndHeight = VScrollBar.Visible ? VScrollBar.Width : 2;
+			int barWidth = VScrollBar.Visible ? VScrollBar.Width : 2;
 
 			this.DrawOffset = this.OneCharWidth/2;
 
 			int w = this.ColumnWidth;
-			int x_cw = this.ClientSize.Width - w  - IndHeight;
+			int valueWidth = this.ClientSize.Width - w  - barWidth;
 			for (int i = this.VScrollBar.Value; i < this.VScrollBar.Value + this.DrawCount; i++)
 			{
 				// Only list type 8 is drawn, and only while the item's first element lies inside
@@ -162,7 +162,7 @@ namespace MyWallet_C
 				System.Drawing.SolidBrush fontBrushEx = new SolidBrush(valueLineColor);
 				int offset_y = offset;
 
-				int count_items = (int) ItemsHeights[i];
+				int count_lines = (int) ItemsHeights[i];
 				int offset_all = 0;
 				// ItemsStrings holds two entries per visual line of each item: first all key
 				// lines, then all value lines. So an item's block starts at twice the summed line
@@ -172,12 +172,12 @@ namespace MyWallet_C
 				offset_all *= 2;
 				int off_strings = 0;
 
-				for( int j = 0; j < count_items; j++ )
+				for( int j = 0; j < count_lines; j++ )
 				{
 					offcd.FillRectangle(backBrush, 0, offset_y + off_strings, w, ItemHeight);
 					offcd.DrawString((string)ItemsStrings[offset_all + j], MyFont, fontBrush, DrawOffset + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
-					offcd.FillRectangle(fontBrushEx, w, offset_y + off_strings, x_cw, ItemHeight);
-					offcd.DrawString((string)ItemsStrings[offset_all + count_items + j], MyFont, fontBrush, DrawOffset + w + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
+					offcd.FillRectangle(fontBrushEx, w, offset_y + off_strings, valueWidth, ItemHeight);
+					offcd.DrawString((string)ItemsStrings[offset_all + count_lines + j], MyFont, fontBrush, DrawOffset + w + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
 
 					off_strings += ItemHeight;
 				}
@@ -221,22 +221,22 @@ namespace MyWallet_C
 				// instead of a key/value pair.
 				if ((int) Items[i*OneItemElements] == -10 || (int) Items[i*OneItemElements] == -20)	
 				{
-					offcd.FillRectangle(flagBrush, 0, offset_y, w+x_cw, ItemHeight);
+					offcd.FillRectangle(flagBrush, 0, offset_y, w+valueWidth, ItemHeight);
 					if ((int) Items[i*OneItemElements] == -10) res = "Card Properties";
 					else if ((int) Items[i*OneItemElements] == -20) res = "Additional Properties";
 				
 					width = (int) g.MeasureString(res, valueFontMain).Width;
-					offcd.DrawString(res, valueFontMain, textBrush, (w+x_cw-width)/2, offset_y + this.BorderWidth );
+					offcd.DrawString(res, valueFontMain, textBrush, (w+valueWidth-width)/2, offset_y + this.BorderWidth );
 				
 					int h = ItemHeight;
 					// A header is always one line tall, whatever its line count, so the next row
 					// starts one ItemHeight below.
 					off_strings = h;
-					offcd.DrawRectangle(borderPenMain, 0, offset_y, w+x_cw-2*this.BorderWidth, h);
+					offcd.DrawRectangle(borderPenMain, 0, offset_y, w+valueWidth-2*this.BorderWidth, h);
 
 					s = this.BorderWidth;
-					offcd.DrawLine(borderPenAdd, s, offset_y + h - s, w+x_cw-3*this.BorderWidth, offset_y + h - s);
-					offcd.DrawLine(borderPenAdd, w+x_cw - 3*this.BorderWidth, offset_y + s, w+x_cw-3*this.BorderWidth, offset_y + h - s);
+					offcd.DrawLine(borderPenAdd, s, offset_y + h - s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
+					offcd.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
 				}
 				else
 				{
@@ -248,11 +248,11 @@ namespace MyWallet_C
 					offcd.DrawLine(borderPenAdd, w-s, offset_y + s, w-s, offset_y + off_strings - s);
 
 					//val
-					offcd.DrawRectangle(borderPenMain, w, offset_y, x_cw-2*this.BorderWidth, off_strings);
+					offcd.DrawRectangle(borderPenMain, w, offset_y, valueWidth-2*this.BorderWidth, off_strings);
 
 					s = this.BorderWidth;
-					offcd.DrawLine(borderPenAdd, w + s, offset_y + off_strings - s, w+x_cw-3*this.BorderWidth, offset_y + off_strings - s);
-					offcd.DrawLine(borderPenAdd, w+x_cw - 3*this.BorderWidth, offset_y + s, w+x_cw-3*this.BorderWidth, offset_y + off_strings - s);
+					offcd.DrawLine(borderPenAdd, w + s, offset_y + off_strings - s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
+					offcd.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
 				}
 
 				// The next item starts below this one's lines; for a header, below its single
