@@ -126,7 +126,6 @@ namespace MyWallet_C
 			Graphics offcd = System.Drawing.Graphics.FromImage(this.OffScreen);
 			using (SolidBrush backColorBrush = new SolidBrush(this.BackColor)) offcd.FillRectangle(backColorBrush, this.ClientRectangle);
 			valueFontMain = new Font(Font.Name, Font.Size, FontStyle.Regular); 
-			new Font(Font.Name, Font.Size, FontStyle.Bold).Dispose();
 
 
 			int s;
