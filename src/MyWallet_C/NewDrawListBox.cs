@@ -85,37 +85,37 @@ namespace MyWallet_C
 		protected override void OnMouseDown(MouseEventArgs e)
 
 		{
-			int itemHH; 
-			int CountItems; 
-			int ItemNumber2 = 0; int zz;
-			itemHH=ItemHeight;
+			int RowHeight; 
+			int TappedRow; 
+			int ScreenRow = 0; int TappedItem;
+			RowHeight=ItemHeight;
 			// Types 3 and 4 have rows of twice ItemHeight, as OnResize counts them.
 			if((ListType==1)||(ListType==2) || (ListType==5)|| (ListType==6)|| (ListType==7)) 
-                itemHH = ItemHeight;
+                RowHeight = ItemHeight;
 			else
 				if((ListType == 3)||(ListType == 4))
-				itemHH = ItemHeight*2;
+				RowHeight = ItemHeight*2;
 		
 			if (ListType !=8)	
 				{
-			        // e.Y/itemHH is integer division, so the floor truncates toward zero. With
+			        // e.Y/RowHeight is integer division, so the floor truncates toward zero. With
 			        // ItemHeight 20, a tap at Y=45 and vs.Value 3, this picks row 5.
-			        CountItems=vs.Value+(int)Math.Floor((double)(e.Y/itemHH)); 
+			        TappedRow=vs.Value+(int)Math.Floor((double)(e.Y/RowHeight)); 
 			        // The row count is the element count divided by the values per row. With 12
 			        // items and 6 per row there are 2 rows, so the index is capped at 1. If the
 			        // list is empty the cap becomes -1.
-			        if(CountItems>= ((itemsAList.Count/OneItemElements)-1))
-						CountItems = (itemsAList.Count/OneItemElements)-1;
-			        SelectedIndex=CountItems; 
+			        if(TappedRow>= ((itemsAList.Count/OneItemElements)-1))
+						TappedRow = (itemsAList.Count/OneItemElements)-1;
+			        SelectedIndex=TappedRow; 
 				}
 			else
 				{
 					// The tapped row counts from the top visible row.
-					ItemNumber2 = e.Y/itemHH;
-					zz = vs.Value+ItemNumber2;
-					if(zz >= ((itemsAList.Count/OneItemElements)-1))
-						zz = (itemsAList.Count/OneItemElements)-1;
-			        SelectedIndex=zz; 
+					ScreenRow = e.Y/RowHeight;
+					TappedItem = vs.Value+ScreenRow;
+					if(TappedItem >= ((itemsAList.Count/OneItemElements)-1))
+						TappedItem = (itemsAList.Count/OneItemElements)-1;
+			        SelectedIndex=TappedItem; 
 				}
 
 			Refresh();
