@@ -98,9 +98,9 @@ namespace MyWallet_C
 		
 			if (ListType !=8)	
 				{
-			        // e.Y/RowHeight is integer division, so the floor truncates toward zero. With
+			        // e.Y/RowHeight is integer division, which truncates toward zero. With
 			        // ItemHeight 20, a tap at Y=45 and vs.Value 3, this picks row 5.
-			        TappedRow=vs.Value+(int)Math.Floor((double)(e.Y/RowHeight)); 
+			        TappedRow=vs.Value+e.Y/RowHeight; 
 			        // The row count is the element count divided by the values per row. With 12
 			        // items and 6 per row there are 2 rows, so the index is capped at 1. If the
 			        // list is empty the cap becomes -1.
@@ -241,21 +241,21 @@ namespace MyWallet_C
 		{
 			int Lines =1;
 			// k is the count of whole rows, since any leftover values that do not fill a row are
-			// dropped. Math.Ceiling below acts on an integer that is already truncated.
+			// dropped.
 			int k = itemsAList.Count/OneItemElements ;
-			vs.Maximum=(int)Math.Ceiling((double)(itemsAList.Count/OneItemElements));
+			vs.Maximum=itemsAList.Count/OneItemElements;
 
 
 			if((ListType==1)||(ListType==2) || (ListType==5)|| (ListType==6)|| (ListType==7)|| (ListType==8) ) 
 			{
 				// Integer division drops a partly visible last line. A 150-pixel client with
 				// 20-pixel rows gives 7 lines, not 8.
-				Lines = (int)Math.Ceiling((double)(ClientSize.Height/ItemHeight));
+				Lines = ClientSize.Height/ItemHeight;
 			}
 			else
 				if((ListType == 3)||(ListType == 4))
 			{
-				Lines = (int)Math.Ceiling((double)(ClientSize.Height/(ItemHeight*2)));
+				Lines = ClientSize.Height/(ItemHeight*2);
 			}
 			vs.Bounds=new Rectangle(ClientSize.Width-SCROLL_WIDTH,0,SCROLL_WIDTH,ClientSize.Height);
 			if(offScreenBitmap!=null) offScreenBitmap.Dispose();
@@ -289,10 +289,10 @@ namespace MyWallet_C
 
 
 			if ((ListType==1)||(ListType==2) || (ListType==5)|| (ListType==6)|| (ListType==7)|| (ListType==8)) 
-				Lines = (int)Math.Ceiling((double)(ClientSize.Height/ItemHeight));
+				Lines = ClientSize.Height/ItemHeight;
 			else
 				if((ListType == 3)||(ListType == 4))
-				Lines = (int)Math.Ceiling((double)(ClientSize.Height/(ItemHeight*2)));
+				Lines = ClientSize.Height/(ItemHeight*2);
 			
 			vs.Bounds=new Rectangle(ClientSize.Width-SCROLL_WIDTH,0,SCROLL_WIDTH,ClientSize.Height);
 			if(offScreenBitmap!=null) offScreenBitmap.Dispose();
