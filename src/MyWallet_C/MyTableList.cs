@@ -123,8 +123,8 @@ namespace MyWallet_C
 
 			// Everything is drawn into the off-screen bitmap first and copied in one step, so the
 			// list does not flicker.
-			Graphics offcd = System.Drawing.Graphics.FromImage(this.OffScreen);
-			using (SolidBrush backColorBrush = new SolidBrush(this.BackColor)) offcd.FillRectangle(backColorBrush, this.ClientRectangle);
+			Graphics offGraphics = System.Drawing.Graphics.FromImage(this.OffScreen);
+			using (SolidBrush backColorBrush = new SolidBrush(this.BackColor)) offGraphics.FillRectangle(backColorBrush, this.ClientRectangle);
 			valueFontMain = new Font(Font.Name, Font.Size, FontStyle.Regular); 
 
 
@@ -173,10 +173,10 @@ namespace MyWallet_C
 
 				for( int j = 0; j < count_lines; j++ )
 				{
-					offcd.FillRectangle(backBrush, 0, offset_y + off_strings, w, ItemHeight);
-					offcd.DrawString((string)ItemsStrings[offset_all + j], MyFont, fontBrush, DrawOffset + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
-					offcd.FillRectangle(fontBrushEx, w, offset_y + off_strings, valueWidth, ItemHeight);
-					offcd.DrawString((string)ItemsStrings[offset_all + count_lines + j], MyFont, fontBrush, DrawOffset + w + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
+					offGraphics.FillRectangle(backBrush, 0, offset_y + off_strings, w, ItemHeight);
+					offGraphics.DrawString((string)ItemsStrings[offset_all + j], MyFont, fontBrush, DrawOffset + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
+					offGraphics.FillRectangle(fontBrushEx, w, offset_y + off_strings, valueWidth, ItemHeight);
+					offGraphics.DrawString((string)ItemsStrings[offset_all + count_lines + j], MyFont, fontBrush, DrawOffset + w + this.BorderWidth, (float)(offset_y + off_strings + this.BorderWidth));
 
 					off_strings += ItemHeight;
 				}
@@ -220,38 +220,38 @@ namespace MyWallet_C
 				// instead of a key/value pair.
 				if ((int) Items[i*OneItemElements] == -10 || (int) Items[i*OneItemElements] == -20)	
 				{
-					offcd.FillRectangle(flagBrush, 0, offset_y, w+valueWidth, ItemHeight);
+					offGraphics.FillRectangle(flagBrush, 0, offset_y, w+valueWidth, ItemHeight);
 					if ((int) Items[i*OneItemElements] == -10) res = "Card Properties";
 					else if ((int) Items[i*OneItemElements] == -20) res = "Additional Properties";
 				
 					width = (int) g.MeasureString(res, valueFontMain).Width;
-					offcd.DrawString(res, valueFontMain, textBrush, (w+valueWidth-width)/2, offset_y + this.BorderWidth );
+					offGraphics.DrawString(res, valueFontMain, textBrush, (w+valueWidth-width)/2, offset_y + this.BorderWidth );
 				
 					int h = ItemHeight;
 					// A header is always one line tall, whatever its line count, so the next row
 					// starts one ItemHeight below.
 					off_strings = h;
-					offcd.DrawRectangle(borderPenMain, 0, offset_y, w+valueWidth-2*this.BorderWidth, h);
+					offGraphics.DrawRectangle(borderPenMain, 0, offset_y, w+valueWidth-2*this.BorderWidth, h);
 
 					s = this.BorderWidth;
-					offcd.DrawLine(borderPenAdd, s, offset_y + h - s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
-					offcd.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
+					offGraphics.DrawLine(borderPenAdd, s, offset_y + h - s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
+					offGraphics.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + h - s);
 				}
 				else
 				{
 					//key
-					offcd.DrawRectangle(borderPenMain, 0, offset_y, w, off_strings);
+					offGraphics.DrawRectangle(borderPenMain, 0, offset_y, w, off_strings);
 
 					s = this.BorderWidth;
-					offcd.DrawLine(borderPenAdd, s, offset_y + off_strings - s, w-s, offset_y + off_strings - s);
-					offcd.DrawLine(borderPenAdd, w-s, offset_y + s, w-s, offset_y + off_strings - s);
+					offGraphics.DrawLine(borderPenAdd, s, offset_y + off_strings - s, w-s, offset_y + off_strings - s);
+					offGraphics.DrawLine(borderPenAdd, w-s, offset_y + s, w-s, offset_y + off_strings - s);
 
 					//val
-					offcd.DrawRectangle(borderPenMain, w, offset_y, valueWidth-2*this.BorderWidth, off_strings);
+					offGraphics.DrawRectangle(borderPenMain, w, offset_y, valueWidth-2*this.BorderWidth, off_strings);
 
 					s = this.BorderWidth;
-					offcd.DrawLine(borderPenAdd, w + s, offset_y + off_strings - s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
-					offcd.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
+					offGraphics.DrawLine(borderPenAdd, w + s, offset_y + off_strings - s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
+					offGraphics.DrawLine(borderPenAdd, w+valueWidth - 3*this.BorderWidth, offset_y + s, w+valueWidth-3*this.BorderWidth, offset_y + off_strings - s);
 				}
 
 				// The next item starts below this one's lines; for a header, below its single
@@ -266,7 +266,7 @@ namespace MyWallet_C
 
 			
 			g.Dispose();
-			offcd.Dispose();
+			offGraphics.Dispose();
 			borderPenMain.Dispose();
 			borderPenAdd.Dispose();
 			flagBrush.Dispose();

@@ -57,8 +57,8 @@ namespace MyWallet_C
 
 			// Everything is drawn into the off-screen bitmap first and copied in one step, so the
 			// tree does not flicker.
-			Graphics offcd=Graphics.FromImage(OffScreen);
-			offcd.FillRectangle(backBrush,0,0,OffScreen.Width,OffScreen.Height);
+			Graphics offGraphics=Graphics.FromImage(OffScreen);
+			offGraphics.FillRectangle(backBrush,0,0,OffScreen.Width,OffScreen.Height);
 
 			int i,k,code,level,x;
 			int offset_y=0;
@@ -73,7 +73,7 @@ namespace MyWallet_C
 					if(i*OneItemPictures+k>=PicturesArray.Count) break;
 					code=(int)PicturesArray[i*OneItemPictures+k];
 					if(images!=null && code>=0 && code<images.Images.Count)
-						images.Draw(offcd,k*ItemHeight,offset_y,ItemHeight,ItemHeight,code);
+						images.Draw(offGraphics,k*ItemHeight,offset_y,ItemHeight,ItemHeight,code);
 				}
 
 				try
@@ -87,21 +87,21 @@ namespace MyWallet_C
 				// The name starts after the picture column of the line's depth, which holds the
 				// line's own icon.
 				x=(level+1)*ItemHeight;
-				size=offcd.MeasureString(name,Font);
+				size=offGraphics.MeasureString(name,Font);
 				if(i==SelectedIndex)
 				{
-					offcd.FillRectangle(selBrush,x,offset_y,OffScreen.Width-x,ItemHeight);
-					offcd.DrawString(name,Font,selTextBrush,x+2,offset_y+(ItemHeight-size.Height)/2);
+					offGraphics.FillRectangle(selBrush,x,offset_y,OffScreen.Width-x,ItemHeight);
+					offGraphics.DrawString(name,Font,selTextBrush,x+2,offset_y+(ItemHeight-size.Height)/2);
 				}
 				else
-					offcd.DrawString(name,Font,textBrush,x+2,offset_y+(ItemHeight-size.Height)/2);
+					offGraphics.DrawString(name,Font,textBrush,x+2,offset_y+(ItemHeight-size.Height)/2);
 
 				offset_y+=ItemHeight;
 			}
 			// Drawn at 1,1 so the black frame from OnPaintBackground stays visible.
 			e.Graphics.DrawImage(OffScreen,1,1);
 
-			offcd.Dispose();
+			offGraphics.Dispose();
 			backBrush.Dispose();
 			textBrush.Dispose();
 			selBrush.Dispose();
