@@ -306,7 +306,7 @@ namespace MyWallet_C
 		private void Paste_Click(object sender, System.EventArgs e)
 		{
 			string str;
-			int sel, i;
+			int sel, selLength;
 	
 			IDataObject iData = Clipboard.GetDataObject();
 			if (iData.GetDataPresent(DataFormats.Text)) 
@@ -314,12 +314,12 @@ namespace MyWallet_C
 				str = (string) iData.GetData(DataFormats.Text);
 
 				sel = MyTextBox.SelectionStart;
-				i = MyTextBox.SelectionLength;
+				selLength = MyTextBox.SelectionLength;
 
 				// The clipboard text replaces the current selection, and the caret lands right
 				// after the pasted text; e.g. pasting "ab" over 3 characters at 5 leaves the caret
 				// at 7.
-				str = MyTextBox.Text.Substring(0, sel) + str + MyTextBox.Text.Substring(sel + i);
+				str = MyTextBox.Text.Substring(0, sel) + str + MyTextBox.Text.Substring(sel + selLength);
 				MyTextBox.Text = str;
 				MyTextBox.SelectionLength = 0;
 				MyTextBox.SelectionStart = sel + ((string) iData.GetData(DataFormats.Text)).Length;
@@ -339,7 +339,7 @@ namespace MyWallet_C
 		private void Truncate_Text(bool SaveClipboard)
 		{
 			string str;
-			int sel, i;
+			int sel, selLength;
 
 			// Cut and Clear do nothing when no text is selected; only Cut puts the removed text on
 			// the clipboard.
@@ -350,9 +350,9 @@ namespace MyWallet_C
 					Clipboard.SetDataObject (MyTextBox.SelectedText);
 
 				sel = MyTextBox.SelectionStart;
-				i = MyTextBox.SelectionLength;
+				selLength = MyTextBox.SelectionLength;
 
-				str = MyTextBox.Text.Substring(0, sel) + MyTextBox.Text.Substring(sel + i);
+				str = MyTextBox.Text.Substring(0, sel) + MyTextBox.Text.Substring(sel + selLength);
 				MyTextBox.Text = str;
 				MyTextBox.SelectionLength = 0;
 				// The caret stays where the removed text began.
