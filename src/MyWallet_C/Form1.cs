@@ -31,7 +31,7 @@ namespace MyWallet_C {
 	private System.Windows.Forms.MenuItem menuItem1;
 	private System.Windows.Forms.MenuItem menuItem2;
 	public string RegistryPath;
-    public byte[] rtq0, rtq1;
+    public byte[] MyKey, MyIV;
 	public int MyKeySize;
 	public int MyBlockSize;
 
@@ -184,13 +184,13 @@ namespace MyWallet_C {
 		n = PassHints.Length;
 		char[] PH2 = PassHints.ToCharArray();
 		byte[] PH3 = System.Text.Encoding.ASCII.GetBytes(PH2);
-		for (i = 0; i < rtq0.Length; i++) {
+		for (i = 0; i < MyKey.Length; i++) {
 			ofs = (int)(i % n);
-			rtq0[i] = PH3[ofs];
+			MyKey[i] = PH3[ofs];
 		}
-		for (i = 0; i <= rtq1.Length - 1; i++) {
+		for (i = 0; i <= MyIV.Length - 1; i++) {
 			ofs = (int)(i % n);
-			rtq1[i] = PH3[ofs];
+			MyIV[i] = PH3[ofs];
 		}
 		data[242] = GetHashValue(PassHints, 0);
 		data[243] = GetHashValue(PassHints, 1);
@@ -202,7 +202,7 @@ namespace MyWallet_C {
 			MyFile.Write(data, 0, 255);
 			Enc.KeySize = MyKeySize * 8;
 			Enc.BlockSize = MyBlockSize * 8;
-			Stream1 = new System.Security.Cryptography.CryptoStream(MyFile, Enc.CreateEncryptor(rtq0, rtq1), System.Security.Cryptography.CryptoStreamMode.Write);
+			Stream1 = new System.Security.Cryptography.CryptoStream(MyFile, Enc.CreateEncryptor(MyKey, MyIV), System.Security.Cryptography.CryptoStreamMode.Write);
 			try {
 				dataSet11.WriteXml(Stream1);
 				i = 1;
@@ -322,12 +322,12 @@ namespace MyWallet_C {
 			}
 			Byte[] d0 = new Byte[32];
 			Byte[] d1 = new Byte[32];
-			rtq0 = new Byte[MyKeySize];
-			rtq1 = new Byte[MyBlockSize];
-			for (i=0; i < rtq0.Length; i++)
-				rtq0[i] = d0[i];
-			for (i=0; i < rtq1.Length; i++)
-				rtq1[i] = d1[i];
+			MyKey = new Byte[MyKeySize];
+			MyIV = new Byte[MyBlockSize];
+			for (i=0; i < MyKey.Length; i++)
+				MyKey[i] = d0[i];
+			for (i=0; i < MyIV.Length; i++)
+				MyIV[i] = d1[i];
 			Enc.KeySize = MyKeySize * 8;
 			Enc.BlockSize = MyBlockSize * 8;
 		} catch (Exception e) { MessageBox.Show("CryptErr " + e.Message); }
@@ -553,20 +553,20 @@ namespace MyWallet_C {
 			n = PassHint2.Length;
 			char[] PH2 = PassHint2.ToCharArray();
 			byte[] PH3 = System.Text.Encoding.ASCII.GetBytes(PH2);
-			for (i = 0; i < rtq0.Length; i++) {
+			for (i = 0; i < MyKey.Length; i++) {
 				ofs = (int)(i % n);
-				rtq0[i] = PH3[ofs];
+				MyKey[i] = PH3[ofs];
 			}
-			for (i = 0; i < rtq1.Length; i++) {
+			for (i = 0; i < MyIV.Length; i++) {
 				ofs = (int)(i % n);
-				rtq1[i] = PH3[ofs];
+				MyIV[i] = PH3[ofs];
 			}
 
 			string FileName2 = WorkFileName;
 			if (System.IO.File.Exists(FileName2)) {
 				System.IO.FileStream MyFile = System.IO.File.Open(FileName2, System.IO.FileMode.OpenOrCreate);
 				MyFile.Read(data, 0, 255);
-				System.Security.Cryptography.CryptoStream Stream1 = new System.Security.Cryptography.CryptoStream(MyFile, Enc.CreateDecryptor(rtq0, rtq1), System.Security.Cryptography.CryptoStreamMode.Read);
+				System.Security.Cryptography.CryptoStream Stream1 = new System.Security.Cryptography.CryptoStream(MyFile, Enc.CreateDecryptor(MyKey, MyIV), System.Security.Cryptography.CryptoStreamMode.Read);
 				try {
 					dataSet11.Clear();
 					dataSet11.ReadXml(Stream1, System.Data.XmlReadMode.ReadSchema);
