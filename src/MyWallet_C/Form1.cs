@@ -164,38 +164,38 @@ namespace MyWallet_C {
 		int i;
 		int ofs;
 		int n = PassHint.Length;
-		char[] Hint = PassHint.ToCharArray();
-		byte[] Hint2 = System.Text.Encoding.ASCII.GetBytes(Hint);
+		char[] HintChars = PassHint.ToCharArray();
+		byte[] HintBytes = System.Text.Encoding.ASCII.GetBytes(HintChars);
 		for (i = 0; i <= 49; i++)
 			if (i >= n)
 				data[190 + i] = 0;
 			else
-				data[190 + i] = Hint2[i];
+				data[190 + i] = HintBytes[i];
 
 		data[240] = FileVersion;
-		string PassHints;
+		string KeyPass;
 		if (MainPass != "") {
 			data[241] = 1;
-			PassHints = MainPass;
+			KeyPass = MainPass;
 		} else {
 			data[241] = 0;
-			PassHints = "123";
+			KeyPass = "123";
 		}
-		n = PassHints.Length;
-		char[] PH2 = PassHints.ToCharArray();
-		byte[] PH3 = System.Text.Encoding.ASCII.GetBytes(PH2);
+		n = KeyPass.Length;
+		char[] PassChars = KeyPass.ToCharArray();
+		byte[] PassBytes = System.Text.Encoding.ASCII.GetBytes(PassChars);
 		for (i = 0; i < MyKey.Length; i++) {
 			ofs = (int)(i % n);
-			MyKey[i] = PH3[ofs];
+			MyKey[i] = PassBytes[ofs];
 		}
 		for (i = 0; i <= MyIV.Length - 1; i++) {
 			ofs = (int)(i % n);
-			MyIV[i] = PH3[ofs];
+			MyIV[i] = PassBytes[ofs];
 		}
-		data[242] = GetHashValue(PassHints, 0);
-		data[243] = GetHashValue(PassHints, 1);
-		data[244] = GetHashValue(PassHints, 2);
-		data[245] = GetHashValue(PassHints, 3);
+		data[242] = GetHashValue(KeyPass, 0);
+		data[243] = GetHashValue(KeyPass, 1);
+		data[244] = GetHashValue(KeyPass, 2);
+		data[245] = GetHashValue(KeyPass, 3);
 		FileName = WorkFileName;
 		try {
 			MyFile = System.IO.File.Open(FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
@@ -548,18 +548,18 @@ namespace MyWallet_C {
 			Enc = System.Security.Cryptography.Rijndael.Create();
 			Enc.KeySize = MyKeySize * 8;
 			Enc.BlockSize = MyBlockSize * 8;
-			string PassHint2;
-			if (MainPass != "") PassHint2 = MainPass; else PassHint2 = "123";
-			n = PassHint2.Length;
-			char[] PH2 = PassHint2.ToCharArray();
-			byte[] PH3 = System.Text.Encoding.ASCII.GetBytes(PH2);
+			string KeyPass;
+			if (MainPass != "") KeyPass = MainPass; else KeyPass = "123";
+			n = KeyPass.Length;
+			char[] PassChars = KeyPass.ToCharArray();
+			byte[] PassBytes = System.Text.Encoding.ASCII.GetBytes(PassChars);
 			for (i = 0; i < MyKey.Length; i++) {
 				ofs = (int)(i % n);
-				MyKey[i] = PH3[ofs];
+				MyKey[i] = PassBytes[ofs];
 			}
 			for (i = 0; i < MyIV.Length; i++) {
 				ofs = (int)(i % n);
-				MyIV[i] = PH3[ofs];
+				MyIV[i] = PassBytes[ofs];
 			}
 
 			string FileName2 = WorkFileName;
