@@ -99,9 +99,9 @@ namespace MyWallet_C {
 		if (i > 0) 
 			try {
 				if (!System.IO.File.Exists(FolderName + "\\TalvaNor.cwl")) {
-					string d = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-					if (System.IO.File.Exists(d + "\\TalvaNor.001")) {
-						System.IO.File.Move(d + "\\TalvaNor.001", FolderName + "\\TalvaNor.cwl");
+					string AppFolder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+					if (System.IO.File.Exists(AppFolder + "\\TalvaNor.001")) {
+						System.IO.File.Move(AppFolder + "\\TalvaNor.001", FolderName + "\\TalvaNor.cwl");
 						if (WorkFileName == "") WorkFileName = FolderName + "\\TalvaNor.cwl";
 					}
 				}
@@ -405,18 +405,18 @@ namespace MyWallet_C {
 	}
 
 	private void CalcOneRowHeight() {
-		int tempws, tempHeight;
+		int TextHeight, RowHeight;
         Graphics g;
         g = this.CreateGraphics();
-        tempws = (int)Math.Ceiling(g.MeasureString("A", this.Font).Height * 1.1);
+        TextHeight = (int)Math.Ceiling(g.MeasureString("A", this.Font).Height * 1.1);
 
-        if (tempws <= 16)
-            tempHeight = 16;
-        else if ((17 <= tempws) & (tempws <= 32))
-            tempHeight = 32;
+        if (TextHeight <= 16)
+            RowHeight = 16;
+        else if ((17 <= TextHeight) & (TextHeight <= 32))
+            RowHeight = 32;
         else
-            tempHeight = (int)(Math.Ceiling((double)tempws / 32) * 32);
-        OneRowHeight = tempHeight;
+            RowHeight = (int)(Math.Ceiling((double)TextHeight / 32) * 32);
+        OneRowHeight = RowHeight;
 		g.Dispose();
 	}
 
@@ -433,18 +433,18 @@ namespace MyWallet_C {
 		int FirstCard, CurTemplate;
 		while (i < dataSet11.CardReq.Count) {
 			bool IsDel = false;
-			int a = dataSet11.CardReq[i].i_Card;
-			int b = dataSet11.CardReq[i].i_TemplateReq;
-			try { FirstCard = dataSet11.Cards.FindByID(a).i_CardTemplate; } catch (Exception) { dataSet11.CardReq[i].Delete(); IsDel = true; FirstCard = -789; }
+			int CardID = dataSet11.CardReq[i].i_Card;
+			int ReqID = dataSet11.CardReq[i].i_TemplateReq;
+			try { FirstCard = dataSet11.Cards.FindByID(CardID).i_CardTemplate; } catch (Exception) { dataSet11.CardReq[i].Delete(); IsDel = true; FirstCard = -789; }
 			if (!IsDel) {
-				try { CurTemplate = dataSet12.TemplatesReq.FindByID(b).i_CardTemplate; } catch (Exception) { CurTemplate = -987; };
+				try { CurTemplate = dataSet12.TemplatesReq.FindByID(ReqID).i_CardTemplate; } catch (Exception) { CurTemplate = -987; };
 				if (FirstCard != CurTemplate) { dataSet11.CardReq[i].Delete(); IsDel = true; }
 			}
 			if (!IsDel) {
 				CurTemplate = i + 1;
 				bool HaveDouble = false;
 				while (CurTemplate < dataSet11.CardReq.Count) {
-					if ((dataSet11.CardReq[CurTemplate].i_Card == a) & (dataSet11.CardReq[CurTemplate].i_TemplateReq == b))
+					if ((dataSet11.CardReq[CurTemplate].i_Card == CardID) & (dataSet11.CardReq[CurTemplate].i_TemplateReq == ReqID))
 						HaveDouble = true;
 					CurTemplate++;
 				}
@@ -509,7 +509,7 @@ namespace MyWallet_C {
 	}
 
 	private void CheckPassExist() {
-		int tempr;
+		int PassHash;
 		string tempss;
 		byte[] data = new byte[256];
 		CheckPass = 0;
@@ -522,11 +522,11 @@ namespace MyWallet_C {
 					FileVersion = data[240];
 					if (FileVersion == 1 || FileVersion == 2) {
 						if (data[241] == 1) {
-							tempr = GetIntFromByte(data[242], data[243], data[244], data[245]);
+							PassHash = GetIntFromByte(data[242], data[243], data[244], data[245]);
 							tempss = "";
 							tempss = System.Text.Encoding.ASCII.GetString(data, 190, 50);
 							this.PassHint = tempss;
-							CheckPass = tempr;
+							CheckPass = PassHash;
 						}
 					}
 				} catch (Exception) {
