@@ -1160,21 +1160,21 @@ namespace MyWallet_C {
 		return Result;
 	}
 
-	private void AddCardReq(int CardID, string FieldName, int X, int Y, string AddReq, int IDStep) {
-        dataSet12.TemplatesReq.AddTemplatesReqRow(TempReqID, CardID, FieldName, X, Y, AddReq);
+	private void AddCardReq(int TemplateID, string FieldName, int X, int Y, string AddReq, int IDStep) {
+        dataSet12.TemplatesReq.AddTemplatesReqRow(TempReqID, TemplateID, FieldName, X, Y, AddReq);
 		TempReqID += IDStep;
     }
 
-	private void AddCardReq(int CardID, string FieldName) { AddCardReq(CardID, FieldName, 0, 0, "", 5); }
+	private void AddCardReq(int TemplateID, string FieldName) { AddCardReq(TemplateID, FieldName, 0, 0, "", 5); }
 
-	private void AddCardReq(int CardID, string FieldName, int X, int Y) { AddCardReq(CardID, FieldName, X, Y, "", 5); }
+	private void AddCardReq(int TemplateID, string FieldName, int X, int Y) { AddCardReq(TemplateID, FieldName, X, Y, "", 5); }
 
-	private void AddCardReq(int CardID, string FieldName, int X, int Y, string AddReq) { AddCardReq(CardID, FieldName, X, Y, AddReq, 5); }
+	private void AddCardReq(int TemplateID, string FieldName, int X, int Y, string AddReq) { AddCardReq(TemplateID, FieldName, X, Y, AddReq, 5); }
 
-	private void AddCardDetails (int CardID) {
+	private void AddCardDetails (int TemplateID) {
 		int i = 1;
 		do {
-			AddCardReq(CardID, "Detail " + i.ToString().Trim(), 0, 0, "", 1);
+			AddCardReq(TemplateID, "Detail " + i.ToString().Trim(), 0, 0, "", 1);
 			i++;
 		} while (i <= 9);
     }
