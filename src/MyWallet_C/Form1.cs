@@ -141,9 +141,9 @@ namespace MyWallet_C {
 			ColorsTable = new Color[8*8];
 			for (int i = 0; i <= 6; i++) {
 				int x = i;
-				int bb = (int)Math.Floor((double)(x / 4));
+				int bb = x / 4;
 				x -= bb * 4;
-				int gb = (int)Math.Floor((double)(x / 2));
+				int gb = x / 2;
 				x -= gb * 2;
 				int rb = x;
 				AddColors(bb, gb, rb, i);
@@ -185,11 +185,11 @@ namespace MyWallet_C {
 		char[] PassChars = KeyPass.ToCharArray();
 		byte[] PassBytes = System.Text.Encoding.ASCII.GetBytes(PassChars);
 		for (i = 0; i < MyKey.Length; i++) {
-			ofs = (int)(i % n);
+			ofs = i % n;
 			MyKey[i] = PassBytes[ofs];
 		}
 		for (i = 0; i <= MyIV.Length - 1; i++) {
-			ofs = (int)(i % n);
+			ofs = i % n;
 			MyIV[i] = PassBytes[ofs];
 		}
 		data[242] = GetHashValue(KeyPass, 0);
@@ -554,11 +554,11 @@ namespace MyWallet_C {
 			char[] PassChars = KeyPass.ToCharArray();
 			byte[] PassBytes = System.Text.Encoding.ASCII.GetBytes(PassChars);
 			for (i = 0; i < MyKey.Length; i++) {
-				ofs = (int)(i % n);
+				ofs = i % n;
 				MyKey[i] = PassBytes[ofs];
 			}
 			for (i = 0; i < MyIV.Length; i++) {
-				ofs = (int)(i % n);
+				ofs = i % n;
 				MyIV[i] = PassBytes[ofs];
 			}
 
