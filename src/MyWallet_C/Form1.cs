@@ -141,12 +141,12 @@ namespace MyWallet_C {
 			ColorsTable = new Color[8*8];
 			for (int i = 0; i <= 6; i++) {
 				int x = i;
-				int bb = x / 4;
-				x -= bb * 4;
-				int gb = x / 2;
-				x -= gb * 2;
-				int rb = x;
-				AddColors(bb, gb, rb, i);
+				int BitR = x / 4;
+				x -= BitR * 4;
+				int BitG = x / 2;
+				x -= BitG * 2;
+				int BitB = x;
+				AddColors(BitR, BitG, BitB, i);
 			}
 		}
 	}
