@@ -510,7 +510,6 @@ namespace MyWallet_C {
 
 	private void CheckPassExist() {
 		int PassHash;
-		string tempss;
 		byte[] data = new byte[256];
 		CheckPass = 0;
 		try {
@@ -523,9 +522,7 @@ namespace MyWallet_C {
 					if (FileVersion == 1 || FileVersion == 2) {
 						if (data[241] == 1) {
 							PassHash = GetIntFromByte(data[242], data[243], data[244], data[245]);
-							tempss = "";
-							tempss = System.Text.Encoding.ASCII.GetString(data, 190, 50);
-							this.PassHint = tempss;
+							this.PassHint = System.Text.Encoding.ASCII.GetString(data, 190, 50);
 							CheckPass = PassHash;
 						}
 					}
