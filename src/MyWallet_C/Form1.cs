@@ -594,7 +594,7 @@ namespace MyWallet_C {
 		return rr;
 	}
 
-	private void timer1_Tick(object sender, System.EventArgs e) {
+	private void LoadTimer_Tick(object sender, System.EventArgs e) {
 		LoadTimer.Enabled = false;
 		if (WorkFileName != "") {
 			LoadFile();
@@ -1260,7 +1260,7 @@ namespace MyWallet_C {
 			// LoadTimer
 			// 
 			this.LoadTimer.Interval = 10;
-			this.LoadTimer.Tick += new System.EventHandler(this.timer1_Tick);
+			this.LoadTimer.Tick += new System.EventHandler(this.LoadTimer_Tick);
 			// 
 			// dataSet11
 			// 
