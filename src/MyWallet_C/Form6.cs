@@ -70,8 +70,8 @@ namespace MyWallet_C
 			int y;
 			int i;
 			int j;
-			int W;
-			int H;
+			int SwatchLeft;
+			int SwatchTop;
 			int width;
 			int height;
 			Pen BluePen = new Pen(System.Drawing.Color.Blue, 1);
@@ -86,24 +86,24 @@ namespace MyWallet_C
 			// White border
 			y = (int) Math.Floor((double)(PrevColorNum / 8));
 			x = PrevColorNum - (y * 8);
-			W = (x * xStep) + j;
-			H = (y * yStep) + i;
+			SwatchLeft = (x * xStep) + j;
+			SwatchTop = (y * yStep) + i;
 			width = xStep - (2*j);
 			height = yStep - (2*i);
 			// The two rectangles form a frame 2 to 3 pixels outside the swatch, inside the white
 			// gap.
-			graph.DrawRectangle(WhitePen, W-2, H-2, width+4, height+4);
-			graph.DrawRectangle(WhitePen, W-3, H-3, width+6, height+6);
+			graph.DrawRectangle(WhitePen, SwatchLeft-2, SwatchTop-2, width+4, height+4);
+			graph.DrawRectangle(WhitePen, SwatchLeft-3, SwatchTop-3, width+6, height+6);
 
 			// Blue border
 			y = (int) Math.Floor((double)(ColorNum / 8));
 			x = ColorNum - (y * 8);
-			W = (x * xStep) + j;
-			H = (y * yStep) + i;
+			SwatchLeft = (x * xStep) + j;
+			SwatchTop = (y * yStep) + i;
 			width = xStep - (2*j);
 			height = yStep - (2*i);
-			graph.DrawRectangle(BluePen, W-2, H-2, width+4, height+4);
-			graph.DrawRectangle(BluePen, W-3, H-3, width+6, height+6);
+			graph.DrawRectangle(BluePen, SwatchLeft-2, SwatchTop-2, width+4, height+4);
+			graph.DrawRectangle(BluePen, SwatchLeft-3, SwatchTop-3, width+6, height+6);
 
 			graph.Dispose();
 			BluePen.Dispose();
@@ -118,8 +118,8 @@ namespace MyWallet_C
 			int y;
 			int width;
 			int height;
-			int W;
-			int H;
+			int SwatchLeft;
+			int SwatchTop;
 
 			SolidBrush MyBrush = new SolidBrush(System.Drawing.Color.Black);
 			Pen BlackPen = new Pen(System.Drawing.Color.Black, 1);
@@ -150,12 +150,12 @@ namespace MyWallet_C
 				for (i = 0; i <= 7; i++) 
 				{ 
 					MyBrush.Color = MainForm.ColorsTable[(j*8)+i]; 
-					W = i*xStep + x;
-					H = j*yStep + y;
+					SwatchLeft = i*xStep + x;
+					SwatchTop = j*yStep + y;
 					width = xStep - (2*x);
 					height = yStep - (2*y);
-					graph.FillRectangle(MyBrush, W, H, width, height);
-					graph.DrawRectangle(BlackPen, W, H, width, height);
+					graph.FillRectangle(MyBrush, SwatchLeft, SwatchTop, width, height);
+					graph.DrawRectangle(BlackPen, SwatchLeft, SwatchTop, width, height);
 				}
 			}
 			graph.Dispose();
