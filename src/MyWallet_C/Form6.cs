@@ -68,8 +68,8 @@ namespace MyWallet_C
 		{
 			int x;
 			int y;
-			int i;
-			int j;
+			int InsetY;
+			int InsetX;
 			int SwatchLeft;
 			int SwatchTop;
 			int width;
@@ -80,16 +80,16 @@ namespace MyWallet_C
 
 			// The inset is one eighth of a cell on each side, the same gap DrawColors leaves
 			// around each swatch.
-			j = xStep / 8;
-			i = yStep / 8;
+			InsetX = xStep / 8;
+			InsetY = yStep / 8;
 
 			// White border
 			y = (int) Math.Floor((double)(PrevColorNum / 8));
 			x = PrevColorNum - (y * 8);
-			SwatchLeft = (x * xStep) + j;
-			SwatchTop = (y * yStep) + i;
-			width = xStep - (2*j);
-			height = yStep - (2*i);
+			SwatchLeft = (x * xStep) + InsetX;
+			SwatchTop = (y * yStep) + InsetY;
+			width = xStep - (2*InsetX);
+			height = yStep - (2*InsetY);
 			// The two rectangles form a frame 2 to 3 pixels outside the swatch, inside the white
 			// gap.
 			graph.DrawRectangle(WhitePen, SwatchLeft-2, SwatchTop-2, width+4, height+4);
@@ -98,10 +98,10 @@ namespace MyWallet_C
 			// Blue border
 			y = (int) Math.Floor((double)(ColorNum / 8));
 			x = ColorNum - (y * 8);
-			SwatchLeft = (x * xStep) + j;
-			SwatchTop = (y * yStep) + i;
-			width = xStep - (2*j);
-			height = yStep - (2*i);
+			SwatchLeft = (x * xStep) + InsetX;
+			SwatchTop = (y * yStep) + InsetY;
+			width = xStep - (2*InsetX);
+			height = yStep - (2*InsetY);
 			graph.DrawRectangle(BluePen, SwatchLeft-2, SwatchTop-2, width+4, height+4);
 			graph.DrawRectangle(BluePen, SwatchLeft-3, SwatchTop-3, width+6, height+6);
 
@@ -114,8 +114,8 @@ namespace MyWallet_C
 		{
 			int j;
 			int i;
-			int x;
-			int y;
+			int InsetX;
+			int InsetY;
 			int width;
 			int height;
 			int SwatchLeft;
@@ -143,17 +143,17 @@ namespace MyWallet_C
 			// empty.
 			xStep = width / 8;
 			yStep = height / 8;
-			x = xStep / 8;
-			y = yStep / 8;
+			InsetX = xStep / 8;
+			InsetY = yStep / 8;
 			for (j = 0; j <= 6; j++) 
 			{ 
 				for (i = 0; i <= 7; i++) 
 				{ 
 					MyBrush.Color = MainForm.ColorsTable[(j*8)+i]; 
-					SwatchLeft = i*xStep + x;
-					SwatchTop = j*yStep + y;
-					width = xStep - (2*x);
-					height = yStep - (2*y);
+					SwatchLeft = i*xStep + InsetX;
+					SwatchTop = j*yStep + InsetY;
+					width = xStep - (2*InsetX);
+					height = yStep - (2*InsetY);
 					graph.FillRectangle(MyBrush, SwatchLeft, SwatchTop, width, height);
 					graph.DrawRectangle(BlackPen, SwatchLeft, SwatchTop, width, height);
 				}
