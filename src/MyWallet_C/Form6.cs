@@ -84,7 +84,7 @@ namespace MyWallet_C
 			InsetY = yStep / 8;
 
 			// White border
-			y = (int) Math.Floor((double)(PrevColorNum / 8));
+			y = PrevColorNum / 8;
 			x = PrevColorNum - (y * 8);
 			SwatchLeft = (x * xStep) + InsetX;
 			SwatchTop = (y * yStep) + InsetY;
@@ -96,7 +96,7 @@ namespace MyWallet_C
 			graph.DrawRectangle(WhitePen, SwatchLeft-3, SwatchTop-3, width+6, height+6);
 
 			// Blue border
-			y = (int) Math.Floor((double)(ColorNum / 8));
+			y = ColorNum / 8;
 			x = ColorNum - (y * 8);
 			SwatchLeft = (x * xStep) + InsetX;
 			SwatchTop = (y * yStep) + InsetY;
@@ -188,7 +188,7 @@ namespace MyWallet_C
 			int x;
 			// Integer division picks the cell. With xStep 30 and yStep 33, a tap at (65, 70) gives
 			// column 2, row 2, index 18.
-			x = (int) (Math.Floor((double)(e.X / xStep)) + (Math.Floor((double)(e.Y / yStep)) * 8));
+			x = (e.X / xStep) + ((e.Y / yStep) * 8);
 			// Taps in the eighth row give 56 to 63 and fall outside the 56 swatches, so they are
 			// ignored.
 			if ((x >= 0) & (x <= 55)) 
