@@ -185,17 +185,17 @@ namespace MyWallet_C
 
 		private void Form6_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int x;
+			int NewColorNum;
 			// Integer division picks the cell. With xStep 30 and yStep 33, a tap at (65, 70) gives
 			// column 2, row 2, index 18.
-			x = (e.X / xStep) + ((e.Y / yStep) * 8);
+			NewColorNum = (e.X / xStep) + ((e.Y / yStep) * 8);
 			// Taps in the eighth row give 56 to 63 and fall outside the 56 swatches, so they are
 			// ignored.
-			if ((x >= 0) & (x <= 55)) 
+			if ((NewColorNum >= 0) & (NewColorNum <= 55)) 
 			{
 				// The old choice is kept so DrawBorder can paint its frame over in white.
 				PrevColorNum = ColorNum;
-				ColorNum = x;
+				ColorNum = NewColorNum;
 				this.DrawBorder();
 			}
 		}
