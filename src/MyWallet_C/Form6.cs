@@ -123,7 +123,6 @@ namespace MyWallet_C
 
 			SolidBrush MyBrush = new SolidBrush(System.Drawing.Color.Black);
 			Pen BlackPen = new Pen(System.Drawing.Color.Black, 1);
-			Pen BluePen = new Pen(System.Drawing.Color.Blue, 1);
 			Graphics graph = this.CreateGraphics();
 			width = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
 			// The grid height follows the area the input panel leaves visible.
@@ -161,7 +160,6 @@ namespace MyWallet_C
 			graph.Dispose();
 			MyBrush.Dispose();
 			BlackPen.Dispose();
-			BluePen.Dispose();
 		}
 
 		private void Form6_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
