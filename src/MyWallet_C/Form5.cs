@@ -174,8 +174,8 @@ namespace MyWallet_C
 					try
 					{
 						li.Text = MainForm.MyPicNames[i];
-						li.ImageIndex = (int) MainForm.MyPicID[i];
-						li.Tag = (object) ((int) MainForm.MyPicID[i]);
+						li.ImageIndex = MainForm.MyPicID[i];
+						li.Tag = (int) MainForm.MyPicID[i];
 						PictureList.Items.Add(li);
 
 						// to synchronize indexes
@@ -191,7 +191,7 @@ namespace MyWallet_C
 					catch(Exception){
 						li.Text = "Bad record";
 						li.ImageIndex = -1;
-						li.Tag = (object) ((int) (-1));
+						li.Tag = -1;
 						PictureList.Items.Add(li);
 					}
 				}
