@@ -307,27 +307,27 @@ namespace MyWallet_C
 
 		private void Click_Ok()
 		{
-			int t;
-			// f becomes false once the row is reached. Only then does the form hand back to
+			int TemplateID;
+			// StayOpen becomes false once the row is reached. Only then does the form hand back to
 			// CallForm.
-			bool f=true;
+			bool StayOpen=true;
 			if (FormType==1)
 			{
 				try
 				{
-					t=(int)MainForm.dataSet12.CardTemplates.FindByID(CardTemplateID).ID;
+					TemplateID=(int)MainForm.dataSet12.CardTemplates.FindByID(CardTemplateID).ID;
 				}
 				catch (Exception Err)
 				{
 					// A template that is not in the table is saved as -1.
-					t=-1;
+					TemplateID=-1;
 				}
 				try
 				{
 					// This is cleared before the add, so the form is left even when the add throws
 					// and its message is shown.
-					f=false;
-					MainForm.dataSet11.CardGroups.AddCardGroupsRow(textBox1.Text,GroupID,t,(int)IconBox.Tag);
+					StayOpen=false;
+					MainForm.dataSet11.CardGroups.AddCardGroupsRow(textBox1.Text,GroupID,TemplateID,(int)IconBox.Tag);
 				}
 				catch (Exception Err)
 				{
@@ -339,7 +339,7 @@ namespace MyWallet_C
 				try
 				{
 					DataSet1.CardGroupsRow TempR=MainForm.dataSet11.CardGroups.FindByID(GroupID);
-					f=false;
+					StayOpen=false;
 					TempR.i_DefaultCard=CardTemplateID;
 					TempR.i_Icon=(int)IconBox.Tag;
 					TempR.s_Name=textBox1.Text;
@@ -349,7 +349,7 @@ namespace MyWallet_C
 					MessageBox.Show(Err.Message);
 				}
 			}
-			if (!f)
+			if (!StayOpen)
 			{
 				ShowInputPanel(false);
 				CallForm.Visible=true;
