@@ -315,7 +315,7 @@ namespace MyWallet_C
 			{
 				try
 				{
-					TemplateID=(int)MainForm.dataSet12.CardTemplates.FindByID(CardTemplateID).ID;
+					TemplateID=MainForm.dataSet12.CardTemplates.FindByID(CardTemplateID).ID;
 				}
 				catch (Exception Err)
 				{
