@@ -31,10 +31,10 @@ namespace MyWallet_C
 		/// </summary>
 		private bool ShowMes;
 
-		public Form14(Form1 TempFrom)
+		public Form14(Form1 TempForm)
 		{
 			InitializeComponent();
-			MainForm=TempFrom;
+			MainForm=TempForm;
 		}
 
 		protected override void Dispose( bool disposing )
