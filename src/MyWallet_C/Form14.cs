@@ -295,7 +295,7 @@ namespace MyWallet_C
 
 			int j,h;
 			byte[] Str=new byte[1];
-			bool IsSilbeInPattern;
+			bool NotInPattern;
 			byte StartVal,EndVal;
 			string NewSymb;
 			string NewPass;
@@ -309,10 +309,10 @@ namespace MyWallet_C
 
 			for (int i=0;i<MyUpDown.Value;i++)
 			{
-				IsSilbeInPattern=true;
+				NotInPattern=true;
 				// Draws random bytes until one falls in a checked range. With only a-z checked, 26
 				// of 256 values match, so about 10 draws are needed per character.
-				while (IsSilbeInPattern && System.Environment.TickCount<h+1000)
+				while (NotInPattern && System.Environment.TickCount<h+1000)
 				{
 					NewRndValue.GetBytes(RndByte);
 					j=RndByte[0];
@@ -324,7 +324,7 @@ namespace MyWallet_C
 						EndVal=Str[0];
 						if (j>=StartVal && j<=EndVal)
 						{
-							IsSilbeInPattern=false;
+							NotInPattern=false;
 						}
 					}
 					if (checkBox2.Checked)
@@ -335,7 +335,7 @@ namespace MyWallet_C
 						EndVal=Str[0];
 						if (j>=StartVal && j<=EndVal)
 						{
-							IsSilbeInPattern=false;
+							NotInPattern=false;
 						}
 					}
 					if (checkBox3.Checked)
@@ -346,7 +346,7 @@ namespace MyWallet_C
 						EndVal=Str[0];
 						if (j>=StartVal && j<=EndVal)
 						{
-							IsSilbeInPattern=false;
+							NotInPattern=false;
 						}
 					}
 					if (checkBox4.Checked)
@@ -356,10 +356,10 @@ namespace MyWallet_C
 						NewSymb=System.Text.Encoding.ASCII.GetString(Str, 0, 1);
 						if (textBox1.Text.IndexOf(NewSymb)>=0)
 						{
-							IsSilbeInPattern=false;
+							NotInPattern=false;
 						}
 					}
-					if (!IsSilbeInPattern)
+					if (!NotInPattern)
 					{
 						Str[0]=(byte) j;
 						NewSymb=System.Text.Encoding.ASCII.GetString(Str, 0, 1);
