@@ -293,7 +293,7 @@ namespace MyWallet_C
 				return;
 			}
 
-			int j,h;
+			int RndVal,StartTick;
 			byte[] Str=new byte[1];
 			bool NotInPattern;
 			byte StartVal,EndVal;
@@ -305,24 +305,24 @@ namespace MyWallet_C
 			NewPass="";
 			// Generation stops one second after it starts, so a password can come out shorter than
 			// the chosen length.
-			h=System.Environment.TickCount;
+			StartTick=System.Environment.TickCount;
 
 			for (int i=0;i<MyUpDown.Value;i++)
 			{
 				NotInPattern=true;
 				// Draws random bytes until one falls in a checked range. With only a-z checked, 26
 				// of 256 values match, so about 10 draws are needed per character.
-				while (NotInPattern && System.Environment.TickCount<h+1000)
+				while (NotInPattern && System.Environment.TickCount<StartTick+1000)
 				{
 					NewRndValue.GetBytes(RndByte);
-					j=RndByte[0];
+					RndVal=RndByte[0];
 					if (checkBox1.Checked)
 					{
 						Str=System.Text.Encoding.ASCII.GetBytes("a".ToCharArray());
 						StartVal=Str[0];
 						Str=System.Text.Encoding.ASCII.GetBytes("z".ToCharArray());
 						EndVal=Str[0];
-						if (j>=StartVal && j<=EndVal)
+						if (RndVal>=StartVal && RndVal<=EndVal)
 						{
 							NotInPattern=false;
 						}
@@ -333,7 +333,7 @@ namespace MyWallet_C
 						StartVal=Str[0];
 						Str=System.Text.Encoding.ASCII.GetBytes("Z".ToCharArray());
 						EndVal=Str[0];
-						if (j>=StartVal && j<=EndVal)
+						if (RndVal>=StartVal && RndVal<=EndVal)
 						{
 							NotInPattern=false;
 						}
@@ -344,7 +344,7 @@ namespace MyWallet_C
 						StartVal=Str[0];
 						Str=System.Text.Encoding.ASCII.GetBytes("9".ToCharArray());
 						EndVal=Str[0];
-						if (j>=StartVal && j<=EndVal)
+						if (RndVal>=StartVal && RndVal<=EndVal)
 						{
 							NotInPattern=false;
 						}
@@ -352,7 +352,7 @@ namespace MyWallet_C
 					if (checkBox4.Checked)
 					{
 						// The byte is read as ASCII and searched for in the punctuation set.
-						Str[0]=(byte) j;
+						Str[0]=(byte) RndVal;
 						NewSymb=System.Text.Encoding.ASCII.GetString(Str, 0, 1);
 						if (textBox1.Text.IndexOf(NewSymb)>=0)
 						{
@@ -361,7 +361,7 @@ namespace MyWallet_C
 					}
 					if (!NotInPattern)
 					{
-						Str[0]=(byte) j;
+						Str[0]=(byte) RndVal;
 						NewSymb=System.Text.Encoding.ASCII.GetString(Str, 0, 1);
 						NewPass+=NewSymb;
 					}
