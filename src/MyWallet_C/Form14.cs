@@ -300,7 +300,7 @@ namespace MyWallet_C
 			string NewSymb;
 			string NewPass;
 
-			RNGCryptoServiceProvider NewRndValue=new RNGCryptoServiceProvider();
+			RNGCryptoServiceProvider RndGenerator=new RNGCryptoServiceProvider();
 			byte[] RndByte=new byte[1];
 			NewPass="";
 			// Generation stops one second after it starts, so a password can come out shorter than
@@ -314,7 +314,7 @@ namespace MyWallet_C
 				// of 256 values match, so about 10 draws are needed per character.
 				while (NotInPattern && System.Environment.TickCount<StartTick+1000)
 				{
-					NewRndValue.GetBytes(RndByte);
+					RndGenerator.GetBytes(RndByte);
 					RndVal=RndByte[0];
 					if (checkBox1.Checked)
 					{
@@ -367,7 +367,7 @@ namespace MyWallet_C
 					}
 				}
 			}
-			NewRndValue.Dispose();
+			RndGenerator.Dispose();
 			textBox2.Text=NewPass;
 		}
 
