@@ -262,15 +262,10 @@ namespace MyWallet_C
 		private void Click_Ok(string TempText)
 		{
 			string NewPassSet="";
-			string TempStr;
-			TempStr=(checkBox1.Checked?"1":"0");
-			NewPassSet+=TempStr;
-			TempStr=(checkBox2.Checked?"1":"0");
-			NewPassSet+=TempStr;
-			TempStr=(checkBox3.Checked?"1":"0");
-			NewPassSet+=TempStr;
-			TempStr=(checkBox4.Checked?"1":"0");
-			NewPassSet+=TempStr;
+			NewPassSet+=(checkBox1.Checked?"1":"0");
+			NewPassSet+=(checkBox2.Checked?"1":"0");
+			NewPassSet+=(checkBox3.Checked?"1":"0");
+			NewPassSet+=(checkBox4.Checked?"1":"0");
 			// Lengths 1 to 99 pad to two digits, for example 6 becomes "06", so the set always
 			// starts at offset 6.
 			NewPassSet+=MyUpDown.Value.ToString().PadLeft(2,'0');
