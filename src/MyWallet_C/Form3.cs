@@ -23,11 +23,11 @@ namespace MyWallet_C
 		/// Column indexes into PicturesArr that sit just past the per-depth picture columns. With
 		/// MaxLevel 2 they are 3, 4, 5 and 6.
 		/// </summary>
-		private int M1,M2,M3,M4;
+		private int IDColumn,DepthColumn,KindColumn,ParentColumn;
 		/// <summary>
 		/// One row per visible line, from row 1. Columns 0..MaxLevel hold picture codes per indent
-		/// level (-1 for none). M1 holds the ID, M2 the depth, M3 the kind and M4 the parent. A
-		/// ListBox index maps to row index+1.
+		/// level (-1 for none), then come the ID, depth, kind and parent columns. A ListBox index
+		/// maps to row index+1.
 		/// </summary>
 		private int[,] PicturesArr;
 		private int VisibleLines;
@@ -464,12 +464,12 @@ namespace MyWallet_C
 			int GroupID=MainForm.dataSet11.CardGroups[0].ID;
 			bool LaterSibling,EarlierLink;
 			string OutString="";
-			M1=MaxLevel+1;
-			M2=MaxLevel+2;
-			M3=MaxLevel+3;
-			M4=MaxLevel+4;
-			this.PicturesArr=new int[LinesCount+2,M4+1];
-			for(i=0;i<=LinesCount+1;i++) for(ii=0;ii<=M4;ii++) this.PicturesArr[i,ii]=-1;
+			IDColumn=MaxLevel+1;
+			DepthColumn=MaxLevel+2;
+			KindColumn=MaxLevel+3;
+			ParentColumn=MaxLevel+4;
+			this.PicturesArr=new int[LinesCount+2,ParentColumn+1];
+			for(i=0;i<=LinesCount+1;i++) for(ii=0;ii<=ParentColumn;ii++) this.PicturesArr[i,ii]=-1;
 			this.VisibleLines=0;
 			// iiii is the depth limit for showing lines. Lines deeper than it belong to a closed
 			// category above. For example, a closed category at depth 1 sets it to 1. Its depth-2
@@ -492,10 +492,10 @@ namespace MyWallet_C
 					// The icon goes in the picture column equal to the line's depth, which gives
 					// the indentation.
 					this.PicturesArr[this.VisibleLines,this.PrepareArray[i,1]]=this.PrepareArray[i,4];
-					this.PicturesArr[this.VisibleLines,this.M1]=this.PrepareArray[i,0];
-					this.PicturesArr[this.VisibleLines,this.M2]=this.PrepareArray[i,1];
-					this.PicturesArr[this.VisibleLines,this.M3]=this.PrepareArray[i,2];
-					this.PicturesArr[this.VisibleLines,this.M4]=this.PrepareArray[i,3];
+					this.PicturesArr[this.VisibleLines,this.IDColumn]=this.PrepareArray[i,0];
+					this.PicturesArr[this.VisibleLines,this.DepthColumn]=this.PrepareArray[i,1];
+					this.PicturesArr[this.VisibleLines,this.KindColumn]=this.PrepareArray[i,2];
+					this.PicturesArr[this.VisibleLines,this.ParentColumn]=this.PrepareArray[i,3];
 				}
 			}
 			// Second pass that works out the connectors. EarlierLink means an earlier line is a sibling or
@@ -503,12 +503,12 @@ namespace MyWallet_C
 			// this one get code 1 in the column at depth-1.
 			for(i=1;i<=VisibleLines;i++)
 			{
-				iiii=this.PicturesArr[i,M4];
+				iiii=this.PicturesArr[i,ParentColumn];
 				iii=-1;
 				EarlierLink=false;
 				for(ii=1;ii<=i-1;ii++)
 				{
-					if(PicturesArr[ii,M4]==iiii || (PicturesArr[ii,M1]==iiii && (PicturesArr[ii,M3]==1 || PicturesArr[ii,M3]==2)))
+					if(PicturesArr[ii,ParentColumn]==iiii || (PicturesArr[ii,IDColumn]==iiii && (PicturesArr[ii,KindColumn]==1 || PicturesArr[ii,KindColumn]==2)))
 					{
 						EarlierLink=true;
 						iii=ii;
@@ -518,26 +518,26 @@ namespace MyWallet_C
 				{
 					for(ii=iii+1;ii<=i-1;ii++)
 					{
-						PicturesArr[ii,PicturesArr[i,M2]-1]=1;
+						PicturesArr[ii,PicturesArr[i,DepthColumn]-1]=1;
 					}
 				}
 				LaterSibling=false;
 				for(ii=i+1;ii<=VisibleLines;ii++)
 				{
-					if(PicturesArr[ii,M4]==iiii) LaterSibling=true;
+					if(PicturesArr[ii,ParentColumn]==iiii) LaterSibling=true;
 				}
-				iii=PicturesArr[i,M2]-1;
+				iii=PicturesArr[i,DepthColumn]-1;
 				// Category connector codes: 4 closed with later siblings, 5 open with later
 				// siblings, 6 closed and last, 7 open and last. Card codes: 2 with later siblings,
 				// 3 last.
-				if(PicturesArr[i,M3]==1 || PicturesArr[i,M3]==2)
+				if(PicturesArr[i,KindColumn]==1 || PicturesArr[i,KindColumn]==2)
 				{
-					if(EarlierLink && LaterSibling  && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=4;
-					if(EarlierLink && LaterSibling  && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=5;
-					if(EarlierLink && !LaterSibling && !GroupState(PicturesArr[i,M1])) PicturesArr[i,iii]=6;
-					if(EarlierLink && !LaterSibling && GroupState(PicturesArr[i,M1]))  PicturesArr[i,iii]=7;
+					if(EarlierLink && LaterSibling  && !GroupState(PicturesArr[i,IDColumn])) PicturesArr[i,iii]=4;
+					if(EarlierLink && LaterSibling  && GroupState(PicturesArr[i,IDColumn]))  PicturesArr[i,iii]=5;
+					if(EarlierLink && !LaterSibling && !GroupState(PicturesArr[i,IDColumn])) PicturesArr[i,iii]=6;
+					if(EarlierLink && !LaterSibling && GroupState(PicturesArr[i,IDColumn]))  PicturesArr[i,iii]=7;
 				}
-				else if(PicturesArr[i,M3]==3)
+				else if(PicturesArr[i,KindColumn]==3)
 				{
 					if( EarlierLink && LaterSibling) PicturesArr[i,iii]=2;
 					if( EarlierLink && !LaterSibling) PicturesArr[i,iii]=3;
@@ -552,19 +552,19 @@ namespace MyWallet_C
             NewListBox.ItemHeight = MainForm.OneRowHeight;
 			for(i=1;i<=VisibleLines;i++)
 			{
-				ii=PicturesArr[i,M2];
+				ii=PicturesArr[i,DepthColumn];
 				NewListBox.Items.Add(ii.ToString().Trim());
 				for(iii=0;iii<=MaxLevel;iii++)
 				{
 					NewListBox.PicturesArray.Add(PicturesArr[i,iii]);
 				}
 				OutString="";
-				iii=PicturesArr[i,M3];
+				iii=PicturesArr[i,KindColumn];
 				if(iii==1 || iii==2)
 				{
 					try 
 					{
-						OutString=MainForm.dataSet11.CardGroups.FindByID(PicturesArr[i,M1]).s_Name;
+						OutString=MainForm.dataSet11.CardGroups.FindByID(PicturesArr[i,IDColumn]).s_Name;
 					}
 					catch(Exception){}
 				}
@@ -572,7 +572,7 @@ namespace MyWallet_C
 				{
 					try 
 					{
-						OutString=MainForm.dataSet11.Cards.FindByID(PicturesArr[i,M1]).s_Name;
+						OutString=MainForm.dataSet11.Cards.FindByID(PicturesArr[i,IDColumn]).s_Name;
 					}
 					catch(Exception){}
 				}
@@ -592,14 +592,14 @@ namespace MyWallet_C
 			if(ii>=0)
 			{
 				ii++;
-				iii=this.PicturesArr[ii,this.M3];
+				iii=this.PicturesArr[ii,this.KindColumn];
 				if(iii==1 || iii==2)
 				{
-					i=this.PicturesArr[ii,this.M1];
+					i=this.PicturesArr[ii,this.IDColumn];
 				}
 				else if(iii==3)
 				{
-					iiii=this.PicturesArr[ii,this.M1];
+					iiii=this.PicturesArr[ii,this.IDColumn];
 					try
 					{
 						i=this.MainForm.dataSet11.Cards.FindByID(iiii).i_Group;
@@ -625,9 +625,9 @@ namespace MyWallet_C
 			if(i>=0)
 			{
 				i++;
-				if(this.PicturesArr[i,this.M3]==1 || this.PicturesArr[i,this.M3]==2)
+				if(this.PicturesArr[i,this.KindColumn]==1 || this.PicturesArr[i,this.KindColumn]==2)
 				{
-					ii=this.PicturesArr[i,this.M1];
+					ii=this.PicturesArr[i,this.IDColumn];
 					// The root category cannot be collapsed.
 					if(ii!=this.MainGroupID)
 					{
@@ -642,9 +642,9 @@ namespace MyWallet_C
 						this.RefreshTreeView();
 					}
 				}
-				else if(this.PicturesArr[i,this.M3]==3)
+				else if(this.PicturesArr[i,this.KindColumn]==3)
 				{
-					ii=this.PicturesArr[i,this.M1];
+					ii=this.PicturesArr[i,this.IDColumn];
 					if(MainForm.F7==null) MainForm.F7=new Form7(MainForm);
 					MainForm.F7.CallForm=this;
 					MainForm.F7.CardID=ii;
@@ -706,10 +706,10 @@ namespace MyWallet_C
 			if(i>=0)
 			{
 				i++;
-				iii=PicturesArr[i,M3];
+				iii=PicturesArr[i,KindColumn];
 				if(iii==1 || iii==2) // group
 				{
-					ii=PicturesArr[i,M1];	// GroupID
+					ii=PicturesArr[i,IDColumn];	// GroupID
 					IsRoot=false;
 					try
 					{
@@ -732,7 +732,7 @@ namespace MyWallet_C
 				}
 				else if(iii==3)	// card
 				{
-					iii=PicturesArr[i,M1];
+					iii=PicturesArr[i,IDColumn];
 					try
 					{
 						ii=MainForm.dataSet11.Cards.FindByID(iii).ID;
@@ -854,10 +854,10 @@ namespace MyWallet_C
 			i++;
 			if(i>=0)
 			{
-				iii=PicturesArr[i,M3];
+				iii=PicturesArr[i,KindColumn];
 				if(iii==1 || iii==2) // group
 				{
-					ii=PicturesArr[i,M1];	// GroupID
+					ii=PicturesArr[i,IDColumn];	// GroupID
 					bool IsRoot=false;
 					try
 					{
@@ -880,7 +880,7 @@ namespace MyWallet_C
 				}
 				else if(iii==3)	// card
 				{
-					iii=PicturesArr[i,M1];
+					iii=PicturesArr[i,IDColumn];
 					// The card name is read before the try, so it must still exist in Cards.
 					if(MessageBox.Show("Delete Card "+'\n' + MainForm.dataSet11.Cards.FindByID(iii).s_Name + " ?","Delete Card",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 					{
@@ -925,14 +925,14 @@ namespace MyWallet_C
 			ii++;
 			if(ii>=0)
 			{
-				iii=this.PicturesArr[ii,this.M3];
+				iii=this.PicturesArr[ii,this.KindColumn];
 				if(iii==1 || iii==2)
 				{
-					i=this.PicturesArr[ii,this.M1];
+					i=this.PicturesArr[ii,this.IDColumn];
 				}
 				else if(iii==3)
 				{
-					iiii=this.PicturesArr[ii,this.M1];
+					iiii=this.PicturesArr[ii,this.IDColumn];
 					try
 					{
 						i=this.MainForm.dataSet11.Cards.FindByID(iiii).i_Group;
@@ -985,9 +985,9 @@ namespace MyWallet_C
 			if(i>=0)
 			{
 				i++;
-				if(this.PicturesArr[i,this.M3]==3)
+				if(this.PicturesArr[i,this.KindColumn]==3)
 				{
-					Result=this.PicturesArr[i,this.M1];
+					Result=this.PicturesArr[i,this.IDColumn];
 				}
 			}
 			return Result;
@@ -1000,13 +1000,13 @@ namespace MyWallet_C
 			if(i>=0)
 			{
 				i++;
-				if(this.PicturesArr[i,this.M3]==1 || this.PicturesArr[i,this.M3]==2)
+				if(this.PicturesArr[i,this.KindColumn]==1 || this.PicturesArr[i,this.KindColumn]==2)
 				{
-					Result=this.PicturesArr[i,this.M1];
+					Result=this.PicturesArr[i,this.IDColumn];
 				}
-				else if(this.PicturesArr[i,this.M3]==3)
+				else if(this.PicturesArr[i,this.KindColumn]==3)
 				{
-					ii=this.PicturesArr[i,this.M1];
+					ii=this.PicturesArr[i,this.IDColumn];
 					try
 					{
 						Result=this.MainForm.dataSet11.Cards.FindByID(ii).i_Group;

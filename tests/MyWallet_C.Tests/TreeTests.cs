@@ -269,8 +269,8 @@ namespace MyWallet_C.Tests
         private static void SelectCard(Form1 main, int id)
         {
             int[,] map = (int[,])Ui.Field(main.F3, "PicturesArr");
-            int m1 = (int)Ui.Field(main.F3, "M1"), m3 = (int)Ui.Field(main.F3, "M3");
-            int row = Enumerable.Range(1, map.GetLength(0) - 1).First(r => map[r, m3] == 3 && map[r, m1] == id);
+            int idColumn = (int)Ui.Field(main.F3, "IDColumn"), kindColumn = (int)Ui.Field(main.F3, "KindColumn");
+            int row = Enumerable.Range(1, map.GetLength(0) - 1).First(r => map[r, kindColumn] == 3 && map[r, idColumn] == id);
             Tree(main).SelectedIndex = row - 1;
         }
 
